@@ -1,0 +1,64 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace DRADEVIO.OpenAPISDK.CommonLibrary
+{
+	/// <summary>
+	/// We try to proceed to process in disposed objects, and it occurs when the exception process that this happens is generated.
+	/// </summary>
+	public class SDKLibraryObjectDisposedException : SDKLibraryInvalidOperationException
+	{
+		private string m_ObjectName;
+
+		/// <summary>Gets the message text. When an object name is set, it is appended to the message.</summary>
+		/// <returns>The message text, followed by the object name when one is set.</returns>
+		public override string Message
+		{
+			get
+			{
+				string objectName = this.m_ObjectName;
+				if (objectName != null && objectName.Length != 0)
+				{
+					string[] array = new string[5];
+					array[0] = base.Message;
+					array[1] = Environment.NewLine;
+					array[2] = "Object name: ";
+					array[3] = objectName;
+					array[4] = ".";
+					return string.Concat(array);
+				}
+				return base.Message;
+			}
+		}
+
+		public string ObjectName
+		{
+			get
+			{
+				if (this.m_ObjectName == null)
+				{
+					return string.Empty;
+				}
+				return this.m_ObjectName;
+			}
+		}
+
+		public SDKLibraryObjectDisposedException(string objectName)
+			: base("Cannot access a disposed object named " + objectName + ".")
+		{
+			this.m_ObjectName = objectName;
+		}
+
+		protected SDKLibraryObjectDisposedException(SerializationInfo info, StreamingContext context)
+			: base(info, context)
+		{
+			this.m_ObjectName = info.GetString("ObjectName");
+		}
+
+		public SDKLibraryObjectDisposedException(string objectName, string message)
+			: base(message)
+		{
+			this.m_ObjectName = objectName;
+		}
+	}
+}
