@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
-using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.SDKErrorTypeNS;
 
 namespace DRADEVIO.OpenAPISDK.CommonLibrary{
 	/// <summary>

@@ -1,5 +1,4 @@
 using System;
-using DRADEVIO.OpenAPISDK.Common.Serialize;
 using System.Xml.Serialization;
 
 namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.DeviceDescriptionNS

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using DRADEVIO.OpenAPISDK.Common.Serialize;
 
 namespace DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.OpenAPIInformationNS
 {

@@ -5,6 +5,175 @@ using System.Runtime.Serialization;
 namespace DRADEVIO.OpenAPISDK.CommonLibrary
 {
     /// <summary>
+    /// Base class of the exceptions of the SDK library
+    /// </summary>
+    public class SDKLibraryException : Exception
+    {
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryException class
+        /// </summary>
+        public SDKLibraryException()
+            : base("Error in the application.")
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryException class
+        /// </summary>
+        /// <param name="message">error message</param>
+        public SDKLibraryException(string message)
+            : base(message)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryException class using serialized data
+        /// </summary>
+        /// <param name="info">Specifies serialization information</param>
+        /// <param name="context">Specified transmission destination</param>
+        protected SDKLibraryException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryException class
+        /// </summary>
+        /// <param name="message">error message</param>
+        /// <param name="innerException">inner exception</param>
+        public SDKLibraryException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Exception when an I/O error occurs
+    /// </summary>
+    public class SDKLibraryIOException : SDKLibraryException
+    {
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryIOException class
+        /// </summary>
+        public SDKLibraryIOException()
+            : base("I/O error occurred.")
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryIOException class
+        /// </summary>
+        /// <param name="message">error message</param>
+        public SDKLibraryIOException(string message)
+            : base(message)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryIOException class using serialized data
+        /// </summary>
+        /// <param name="info">Specifies serialization information</param>
+        /// <param name="context">Specified transmission destination</param>
+        protected SDKLibraryIOException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryIOException class
+        /// </summary>
+        /// <param name="message">error message</param>
+        /// <param name="innerException">inner exception</param>
+        public SDKLibraryIOException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Exception when a path or file name is longer than the system-defined maximum length
+    /// </summary>
+    public class SDKLibraryPathTooLongException : SDKLibraryIOException
+    {
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryPathTooLongException class
+        /// </summary>
+        public SDKLibraryPathTooLongException()
+            : base("The specified path, file name, or both are too long.")
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryPathTooLongException class
+        /// </summary>
+        /// <param name="message">error message</param>
+        public SDKLibraryPathTooLongException(string message)
+            : base(message)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryPathTooLongException class using serialized data
+        /// </summary>
+        /// <param name="info">Specifies serialization information</param>
+        /// <param name="context">Specified transmission destination</param>
+        protected SDKLibraryPathTooLongException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryPathTooLongException class
+        /// </summary>
+        /// <param name="message">error message</param>
+        /// <param name="innerException">inner exception</param>
+        public SDKLibraryPathTooLongException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Exception when an argument is outside the range of valid values
+    /// </summary>
+    public class SDKLibraryArgumentOutOfRangeException : SDKLibraryArgumentException
+    {
+        private object m_ActualValue;
+
+        /// <summary>
+        /// Gets the argument value that causes this exception
+        /// </summary>
+        public virtual object ActualValue
+        {
+            get { return m_ActualValue; }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryArgumentOutOfRangeException class
+        /// </summary>
+        /// <param name="paramName">name of the parameter</param>
+        public SDKLibraryArgumentOutOfRangeException(string paramName)
+            : base("Specified argument was out of the range of valid values.", paramName)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the SDKLibraryArgumentOutOfRangeException class
+        /// </summary>
+        /// <param name="paramName">name of the parameter</param>
+        /// <param name="actualValue">value of the argument</param>
+        /// <param name="message">error message</param>
+        public SDKLibraryArgumentOutOfRangeException(string paramName, object actualValue, string message)
+            : base(message, paramName)
+        {
+            m_ActualValue = actualValue;
+        }
+    }
+
+    /// <summary>
     /// Exception when there is insufficient memory to continue
     /// </summary>
     public class SDKLibraryOutOfMemoryException : SDKLibraryException

@@ -486,6 +486,34 @@ namespace DRADEVIO.OpenAPISDK
                 public abstract void Debug(string ipaddr, string comment, Exception exception);
                 public abstract void OpenAPIMessage(string ipaddr, string comment, string msgname, WebHeaderCollection header, string body, string mime);
                 public abstract void Trace(string ipaddr, string comment, Exception exception);
+                public void Fatal(string ipaddr, string comment)
+                {
+                    this.Fatal(ipaddr, comment, null);
+                }
+                public void Error(string ipaddr, string comment)
+                {
+                    this.Error(ipaddr, comment, null);
+                }
+                public void Warn(string ipaddr, string comment)
+                {
+                    this.Warn(ipaddr, comment, null);
+                }
+                public void Info(string ipaddr, string comment)
+                {
+                    this.Info(ipaddr, comment, null);
+                }
+                public void Debug(string ipaddr, string comment)
+                {
+                    this.Debug(ipaddr, comment, null);
+                }
+                public void Trace(string ipaddr, string comment)
+                {
+                    this.Trace(ipaddr, comment, null);
+                }
+                public void OpenAPIMessage(string ipaddr, string comment, string msgname, WebHeaderCollection header, string body)
+                {
+                    this.OpenAPIMessage(ipaddr, comment, msgname, header, body, null);
+                }
             }
         }
     }

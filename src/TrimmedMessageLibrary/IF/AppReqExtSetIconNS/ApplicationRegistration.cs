@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppReqExtSetMenuPlacementNS;
 namespace DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppReqExtSetIconNS
 {
     ///<summary>

@@ -11,6 +11,7 @@ using System.Xml;
 using DRADEVIO.OpenAPISDK.BaseLayer.DataModels;
 using DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap;
 using DRADEVIO.OpenAPISDK.Common.SdkException;
+using SdkException = DRADEVIO.OpenAPISDK.Common.SdkException;
 using DRADEVIO.OpenAPISDK.Common.Util;
 using DRADEVIO.OpenAPISDK.Common.Logging;
 

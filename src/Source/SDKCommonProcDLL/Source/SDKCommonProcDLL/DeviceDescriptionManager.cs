@@ -6,13 +6,8 @@ using System.Reflection;
 using System.Diagnostics;
 
 using DRADEVIO.OpenAPISDK.CommonLibrary.Logging;
-using DRADEVIO.OpenAPISDK.CommonLibrary.Util;
 using DRADEVIO.OpenAPISDK.CommonLibrary;
-using DRADEVIO.OpenAPISDK.CommonLibrary.NetworkingWrapper;
 
-using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.Common;
-using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.DefaultSettingNS;
-using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.Common.ResultInfoNS;
 using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.DeviceDescriptionSettingNS;
 using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.DeviceDescriptionNS;
 using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.CommonLibrarySettingNS;

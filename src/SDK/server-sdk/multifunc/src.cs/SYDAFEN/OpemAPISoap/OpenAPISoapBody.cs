@@ -3,7 +3,6 @@ using System.Xml;
 using System.Text;
 using System.Text.RegularExpressions;
 
-using DRADEVIO.OpenAPISDK.Common.SdkUtility;
 using DRADEVIO.OpenAPISDK.Common.SdkException;
 using DRADEVIO.OpenAPISDK.BaseLayer.DataModels;
 

@@ -1,10 +1,7 @@
 using DRADEVIO.OpenAPISDK.CommonLibrary.IF;
 using DRADEVIO.OpenAPISDK.Common.SdkException;
-using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.OperationDetailStatusNS;
-using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.OperationStatusNS;
 using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.RegistrationTypeNS;
 using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.FunctionVersionNS;
-using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.WSAddressingNS;
 using System;
 
 namespace DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppReqExtSetApplicationNS
