@@ -192,7 +192,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DevRequest
 					if (SSLCertificateUtility.IsPemFile(m_CertificateFile))
 					{
 						rtn.Certificate = new System.Security.Cryptography.X509Certificates.X509Certificate2(m_CertificateFile);
-						rtn.Certificate.PrivateKey = SSLCertificateUtility.GeneratePrivateKey(m_CertificateFile, m_Log);
+						rtn.Certificate = SSLCertificateUtility.AttachPrivateKey(rtn.Certificate, SSLCertificateUtility.GeneratePrivateKey(m_CertificateFile, m_Log));
 					}
 					else
 					{
@@ -448,6 +448,10 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DevRequest
 
 		public void SetKeepAliveTimeout(int timeout)
 		{
+			lock (m_ServerList.SyncRoot)
+			{
+				m_KeepAliveTimeout = timeout;
+			}
 		}
 
 		/// <summary>

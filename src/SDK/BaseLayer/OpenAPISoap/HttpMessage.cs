@@ -185,15 +185,16 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 
 			if(strHeader != null && strHeader != "")
 			{
-				int PosBoundary = strHeader.ToUpper().IndexOf("; BOUNDARY=");
+				int PosBoundary = strHeader.ToUpper().IndexOf("BOUNDARY=");
 				if(PosBoundary > -1)
 				{
-					Boundary = strHeader.Substring(PosBoundary + 11);
+					Boundary = strHeader.Substring(PosBoundary + 9);
 					int Pos3 = Boundary.IndexOf(";");
 					if(Pos3 > -1)
 					{
 						Boundary = Boundary.Substring(0, Pos3);
 					}
+					Boundary = Boundary.Trim('"');
 				}
 			}
 			ParseBody(SoapMsgTxt, SoapMsgByte, Boundary);
