@@ -20,6 +20,7 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
 		private Queue m_JobQueue = Queue.Synchronized(new Queue());
 		private string m_BaseFolder = "";
 		private readonly object syncObject = new object();
+		private bool m_Stop = false;
 		#endregion
 
 		#region コンストラクタ
@@ -86,7 +87,8 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
 		// Destructor
 		~LoggingToFile()
 		{
-			m_LogWriteThread.Abort();
+			m_Stop = true;
+			lock(syncObject) { Monitor.Pulse(syncObject); }
 		}
 
 		private String GetLogDirectory(String ipaddr)
@@ -174,7 +176,7 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
 
 		private void LogWriteThread()
 		{
-			while (true)
+			while (!m_Stop)
 			{
 				while (m_JobQueue.Count > 0)
 				{
@@ -232,7 +234,7 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
 
 				lock(syncObject)
 				{
-					if (m_JobQueue.Count == 0)
+					if (m_JobQueue.Count == 0 && !m_Stop)
 					{
 						Monitor.Wait(syncObject);
 					}

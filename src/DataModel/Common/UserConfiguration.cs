@@ -4,8 +4,6 @@ using System.Xml.Serialization;
 using DRADEVIO.OpenAPISDK.CommonLibrary;
 using DRADEVIO.OpenAPISDK.CommonLibrary.IF;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Logging;
-using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.DefaultApplicationNS;
-using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.MyPanelNS;
 
 namespace DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.UserConfigurationNS
 {

@@ -2,10 +2,8 @@ using System;
 
 
 using DRADEVIO.OpenAPISDK.CommonLibrary;
-using DRADEVIO.OpenAPISDK.CommonLibrary.Util;
 using DRADEVIO.OpenAPISDK.CommonLibrary.Logging;
 using DRADEVIO.OpenAPISDK.CommonLibrary.IF;
-using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.ConstantsConfigurationNS;
 
 namespace DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.UserConfigurationNS
 {

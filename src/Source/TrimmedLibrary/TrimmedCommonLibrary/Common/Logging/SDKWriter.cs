@@ -26,12 +26,12 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
 		/// <summary>
 		/// Job queue
 		/// </summary>
-		private static Queue m_JobQueue = Queue.Synchronized( new Queue() );
+		private Queue m_JobQueue = Queue.Synchronized( new Queue() );
 
 		/// <summary>
 		/// Lock object
 		/// </summary>
-		private static readonly object syncObject = new Object();
+		private readonly object syncObject = new Object();
 
 		/// <summary>
 		/// True: Write in log 2 file
@@ -46,7 +46,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
 		/// <summary>
 		/// Log write thread
 		/// </summary>
-		private static Thread m_LogWriteThread;//ログライトスレッド
+		private Thread m_LogWriteThread;//ログライトスレッド
 
 		/// <summary>
 		/// Max size [Byte]

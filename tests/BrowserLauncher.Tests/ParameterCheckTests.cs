@@ -1,0 +1,35 @@
+using System.Xml;
+using DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk;
+
+namespace BrowserLauncher.Tests;
+
+public class ParameterCheckTests
+{
+    static ParameterError Check(string version, string elements)
+    {
+        var message = new XmlDocument();
+        message.LoadXml($"<?xml version='1.0'?><AppReqTest xmlns='urn:openapi:{version}'>{elements}</AppReqTest>");
+        string wsdl = Path.Combine(AppContext.BaseDirectory, "ParameterCheck.wsdl");
+        return new ParameterCheck().CheckData(new Version(1, 2), wsdl, "AppReqTest", message);
+    }
+
+    [Fact]
+    public void AcceptsAMessageThatFitsTheWsdl()
+    {
+        Assert.Null(Check("1-2", "<Name>Launcher</Name><Count>10</Count>"));
+    }
+
+    [Theory]
+    [InlineData("1-2", "<Name>Launcher1</Name><Count>5</Count>", ErrorCodeList.LengthError, "Name")]
+    [InlineData("1-2", "<Name>abc</Name><Count>11</Count>", ErrorCodeList.MaxError, "Count")]
+    [InlineData("1-2", "<Name>abc</Name><Count>5</Count><Extra>1</Extra>", ErrorCodeList.NonWsdlElement, "Extra")]
+    [InlineData("1-2", "<Name>abc</Name>", ErrorCodeList.NonXmlElement, "Count")]
+    [InlineData("1-1", "<Name>abc</Name><Count>5</Count>", ErrorCodeList.DataVersionError, null)]
+    public void ReportsTheFaultAndItsElement(string version, string elements, ErrorCodeList code, string element)
+    {
+        ParameterError error = Check(version, elements);
+
+        Assert.Equal(code, error.ErrorCode);
+        Assert.Equal(element, (error.ParameterErrorLst?[0] as ParameterError)?.ElementName);
+    }
+}
