@@ -4,7 +4,6 @@ using System.Text;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using DRADEVIO.OpenAPISDK.BaseLayer.Device;
 using DRADEVIO.OpenAPISDK.Common.Util;
 using DRADEVIO.OpenAPISDK.Common.Logging;
 using DRADEVIO.OpenAPISDK.Common.SdkException;
@@ -322,7 +321,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
             {
                 ReceiveStateObject rso = (ReceiveStateObject)ar.AsyncState;
 
-                if (m_CancelFlg)
+                if (rso.MREvent == m_MREventv6 ? m_CancelFlgv6 : m_CancelFlg)
                 {
                     if (rso.MREvent != null)
                     {
@@ -980,7 +979,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 
                 do
                 {
-                    if (m_CancelFlg)
+                    if (m_CancelFlgv6)
                     {
                         break;
                     }
@@ -1004,7 +1003,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                         bReady = false;
                     }
                     m_MREventv6.WaitOne();
-                } while (!m_CancelFlg && !timeoutEvent.m_IsTimeout);
+                } while (!m_CancelFlgv6 && !timeoutEvent.m_IsTimeout);
                 timeoutEvent.Dispose();
 
                 timeoutEvent = null;

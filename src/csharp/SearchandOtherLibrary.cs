@@ -133,11 +133,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 	}//DeviceDescription
   
 
-  //ネットワークにあるMFPの情報
-	public class cEventArgs_Search: EventArgs
-	{
-	    public DeviceNetDescription deviceInfo;
-	}
 
 
 }

@@ -7,7 +7,7 @@
 //   port 80 (DescriptionPort):  GET /OpenAPI/DeviceDescription/  -> <root><Configuration><OpenApiConfiguration>
 //   port 50001 (OpenApiPort):   POST /OpenAPI  SOAP 1.1, operation from SOAPAction "...ExtOpenAPI#<Op>"
 //                               (HTTPS with a self-signed certificate when Ssl is set)
-// More listeners (e.g. SSDP) can be added in Start()/Stop() beside the two below.
+// With Ssdp set it also answers SSDP M-SEARCH on UDP 1900 and multicasts NOTIFY alive/byebye (Ssdp.cs).
 
 using System.Net;
 using System.Net.Security;
@@ -66,6 +66,10 @@ public sealed class MfpSettings
     public string? OpenApiUserName { get; set; }
     public string? OpenApiPassword { get; set; }
     public bool Ssl { get; set; }
+    /// <summary>Answer SSDP M-SEARCH and send NOTIFY alive on Start, byebye on Stop (Ssdp.cs).</summary>
+    public bool Ssdp { get; set; }
+    /// <summary>With Ssdp, repeat NOTIFY ssdp:alive this often; null sends it once on Start.</summary>
+    public TimeSpan? SsdpAliveInterval { get; set; }
     /// <summary>Applications present from the start; null gives the default built-in ones.</summary>
     public IList<MfpApplication>? BuiltInApplications { get; set; }
     /// <summary>Receives one line per handled request; null for silence.</summary>
@@ -84,6 +88,7 @@ public sealed class Mfp : IDisposable
     readonly HashSet<string> _authKeys = new();
     readonly Dictionary<string, Func<SoapCall, object[]>> _operations;
     HttpServer? _description, _openApi;
+    Ssdp? _ssdp;
     int _nextNo;
     string? _panelButtonName;
 
@@ -115,6 +120,8 @@ public sealed class Mfp : IDisposable
     public int OpenApiPort => _openApi?.Port ?? Settings.OpenApiPort;
     public int DescriptionPort => _description?.Port ?? Settings.DescriptionPort;
     public string DeviceDescriptionUrl => $"http://{Settings.Address}:{DescriptionPort}/OpenAPI/DeviceDescription/";
+    /// <summary>MAC address (upper-case hex) sent in the SSDP USN: 0200 followed by the IPv4 address.</summary>
+    public string MacAddress => "0200" + Convert.ToHexString(IPAddress.Parse(Settings.Address).GetAddressBytes());
     public string OpenApiUrl => $"{(Settings.Ssl ? "https" : "http")}://{Settings.Address}:{OpenApiPort}/OpenAPI";
 
     public IReadOnlyList<MfpApplication> Applications { get { lock (_lock) return _apps.ToArray(); } }
@@ -133,12 +140,14 @@ public sealed class Mfp : IDisposable
         {
             _openApi = new HttpServer(ip, Settings.OpenApiPort, Settings.Ssl ? Certificate : null, HandleOpenApi, Settings.Log);
             _description = new HttpServer(ip, Settings.DescriptionPort, null, HandleDescription, Settings.Log);
+            if (Settings.Ssdp) _ssdp = new Ssdp(this);
         }
         catch { Stop(); throw; }
     }
 
     public void Stop()
     {
+        _ssdp?.Dispose(); _ssdp = null;
         _openApi?.Dispose(); _openApi = null;
         _description?.Dispose(); _description = null;
     }

@@ -1,6 +1,6 @@
 // MfpStandIn: a stand-in for a multifunction printer (MFP), for trying and testing the
 // Browser Launcher Registration Tool (src/Program.cs). It is NOT a device: it answers the
-// device description and the OpenAPI SOAP calls the tool makes, and keeps state in memory.
+// device description and the OpenAPI SOAP calls the tool makes (with --ssdp also SSDP), and keeps state in memory.
 //
 //   dotnet stubs/MfpStandIn/bin/Debug/net10.0/MfpStandIn.dll 127.0.0.2 [50001] [options] &
 //
@@ -23,6 +23,7 @@ public static class Program
         "  --openapi-user NAME        require this OpenAPI user name in every request's SOAP header\n" +
         "  --openapi-password PW      ... and this OpenAPI password\n" +
         "  --ssl                      serve OpenAPI over HTTPS (self-signed certificate made at start)\n" +
+        "  --ssdp                     answer SSDP M-SEARCH on UDP 1900, NOTIFY alive every 30 s and byebye at stop\n" +
         "A stand-in for a multifunction printer, for trying and testing the tool; not a device.";
 
     public static int Main(string[] args)
@@ -39,6 +40,7 @@ public static class Program
                 {
                     case "-h" or "--help": Console.WriteLine(Usage); return 0;
                     case "--ssl": settings.Ssl = true; break;
+                    case "--ssdp": settings.Ssdp = true; settings.SsdpAliveInterval = TimeSpan.FromSeconds(30); break;
                     case "--port": settings.OpenApiPort = ushort.Parse(Next()); break;
                     case "--http-port": settings.DescriptionPort = ushort.Parse(Next()); break;
                     case "--admin-password": settings.AdminPassword = Next(); break;
@@ -71,6 +73,7 @@ public static class Program
         Console.WriteLine($"MfpStandIn (a stand-in MFP, not a device): description {mfp.DeviceDescriptionUrl}, OpenAPI {mfp.OpenApiUrl}, " +
                           $"admin password '{settings.AdminPassword}'" +
                           (string.IsNullOrEmpty(settings.OpenApiUserName) ? ", no OpenAPI user" : $", OpenAPI user '{settings.OpenApiUserName}'") +
+                          (settings.Ssdp ? $", SSDP on (MAC {mfp.MacAddress})" : "") +
                           "; Ctrl+C or SIGTERM stops it");
 
         using var stop = new ManualResetEventSlim();

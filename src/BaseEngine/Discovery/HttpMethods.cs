@@ -28,7 +28,7 @@ namespace DRADEVIO
                             foreach (string tmp in msg.Split(new char[] { '\r', '\n' }))
                             {
                                 //該当タグから開始であれば抜ける
-                                if (tmp.StartsWith(tag))
+                                if (tmp.StartsWith(tag + ":"))
                                 {
                                     valueString = tmp;
                                     break;

@@ -7,7 +7,6 @@ using DRADEVIO.OpenAPISDK.CommonLibrary.Logging;
 using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.ResultStatusNS;
 using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.SearchDeviceInfoNS;
 using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.SearchDeviceSettingNS;
-using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.Logger;
 using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF;
 
 namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary

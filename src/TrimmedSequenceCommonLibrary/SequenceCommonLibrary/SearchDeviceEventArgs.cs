@@ -9,4 +9,6 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 
 		public SearchDeviceInfo SearchDeviceInfo;
 	}
+
+	public delegate void SearchDeviceEventHandler(object sender, SearchDeviceEventArgs e);
 }

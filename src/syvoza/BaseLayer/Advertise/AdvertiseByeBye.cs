@@ -9,20 +9,12 @@ using System.Timers;
 using System.Net.Sockets;
 using System.Xml.Serialization;
 using DRADEVIO.OpenAPISDK.Common.Util;
-using DRADEVIO.OpenAPISDK.Common.Message;
 using DRADEVIO.OpenAPISDK.Common.SdkException;
 using DRADEVIO.OpenAPISDK.Common.Logging;
-using DRADEVIO.OpenAPISDK.BaseLayer.Message;
 using DRADEVIO.OpenAPISDK.BaseLayer.DataModels;
 
 namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 {
-	//*****************************************************************************
-	//委譲型
-	public delegate void ADVERTISE_CALLBACK(object objSender, cEventArgs_Advertise objArgs);
-    public delegate void BYEBYE_CALLBACK(object objSender, cEventArgs_ByeBye objArgs);
-	//*****************************************************************************
-
 	public class AdvertiseByeBye
 	{
 		#region Constant
@@ -161,7 +153,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                                             //★send devices IPaddr
                                             dev.IPAddress = ((IPEndPoint)so.m_tempRemoteEP).Address.ToString();
                                             //★MACaddr
-                                            dev.MacAddress = HttpMethods.GetTagValue("USN", buffDataString);
+                                            dev.MacAddress = HttpMethods.UsnToMacAddress(HttpMethods.GetTagValue("USN", buffDataString));
                                             //★advertize or byebye
                                             string NTS = HttpMethods.GetTagValue("NTS", buffDataString);
                                             

@@ -7,10 +7,8 @@ using System.Timers;
 using System.Net.Sockets;
 using System.Xml.Serialization;
 using DRADEVIO.OpenAPISDK.Common.Util;
-using DRADEVIO.OpenAPISDK.Common.Message;
 using DRADEVIO.OpenAPISDK.Common.SdkException;
 using DRADEVIO.OpenAPISDK.Common.Logging;
-using DRADEVIO.OpenAPISDK.BaseLayer.Message;
 using DRADEVIO.OpenAPISDK.BaseLayer.DataModels;
 
 namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery

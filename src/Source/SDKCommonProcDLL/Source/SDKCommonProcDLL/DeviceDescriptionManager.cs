@@ -230,4 +230,7 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 
 		#endregion
 	}
+
+	// アドバタイズ受信イベントを処理するメソッド
+	public delegate void AdvertiseEventHandler(object sender, AdvertiseEventArgs e);
 }

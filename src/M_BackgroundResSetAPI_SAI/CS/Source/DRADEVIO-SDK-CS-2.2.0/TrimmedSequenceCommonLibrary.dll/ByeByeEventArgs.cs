@@ -13,5 +13,10 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary {
 		/// </summary>
 		public SearchDeviceInfo SearchDeviceInfo;
 	}
+
+	/// <summary>
+	///ByeBye受信時に発生するイベントを処理するメソッドを表します。
+	/// </summary>
+	public delegate void ByeByeEventHandler(object sender, ByeByeEventArgs e);
 }
 #pragma warning restore 1591

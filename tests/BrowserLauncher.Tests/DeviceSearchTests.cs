@@ -1,0 +1,89 @@
+using System.Collections.Concurrent;
+using DRADEVIO.OpenAPISDK.CommonLibrary;
+using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary;
+using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.SearchDeviceSettingNS;
+using MfpStandIn;
+
+namespace BrowserLauncher.Tests;
+
+/// <summary>UPnP device search and advertise/bye-bye monitoring against stand-in MFPs answering SSDP (127.0.0.40-42).</summary>
+public class DeviceSearchTests
+{
+    static readonly TimeSpan Bound = TimeSpan.FromSeconds(20);
+
+    static Mfp StartMfp(string address)
+    {
+        var mfp = new Mfp(new MfpSettings { Address = address, OpenApiPort = 0, Ssdp = true, SsdpAliveInterval = TimeSpan.FromMilliseconds(500), Log = null });
+        mfp.Start();
+        return mfp;
+    }
+
+    static SearchDeviceSetting Upnp(int timeout) => new() { Protocol = 1, UpnpSetting = new UpnpSetting { Timeout = timeout } };
+
+    [Fact]
+    public void SearchReportsTheStandInThenEnds()
+    {
+        using var mfp = StartMfp("127.0.0.40");
+        var events = new BlockingCollection<SearchDeviceEventArgs>();
+        var manager = new SearchDeviceManager();
+        manager.EventSearchDevice += (_, e) => events.Add(e);
+
+        Assert.Equal("1", manager.SearchDevice(Upnp(5000)).ResultStatusInfo);
+        Assert.True(manager.IsSearchRunning());
+        var found = new List<SearchDeviceEventArgs>();
+        while (found.LastOrDefault()?.EndFlg != true)
+        {
+            Assert.True(events.TryTake(out var e, Bound), "the search did not end");
+            found.Add(e);
+        }
+
+        var device = Assert.Single(found, e => !e.EndFlg).SearchDeviceInfo;
+        Assert.Equal(("127.0.0.40", "02.00.7F.00.00.28"), (device.IPAddress, device.MacAddress));
+        Assert.False(manager.IsSearchRunning());
+    }
+
+    [Fact]
+    public void SearchRefusesBadSettingsAndASecondSearchAndCancels()
+    {
+        var manager = new SearchDeviceManager();
+        var ended = new ManualResetEventSlim();
+        manager.EventSearchDevice += (_, e) => { if (e.EndFlg) ended.Set(); };
+
+        Assert.Throws<SDKLibraryArgumentNullException>(() => manager.SearchDevice(null));
+        Assert.Equal("2", new SearchDevice(new Mutex()).Search(null).Error.Code);
+        Assert.Equal("4", manager.SearchDevice(new SearchDeviceSetting { Protocol = 3 }).Error.Code);
+
+        Assert.Equal("1", manager.SearchDevice(Upnp(60000)).ResultStatusInfo);
+        var second = manager.SearchDevice(Upnp(60000));
+        Assert.Equal(("2", "1"), (second.ResultStatusInfo, second.Error.Code));
+        manager.SearchCancel();
+        Assert.True(ended.Wait(Bound), "the cancelled search did not end");
+        Assert.False(manager.IsSearchRunning());
+    }
+
+    [Fact]
+    public void AdvertiseAndByeByeReportTheStandInUntilStopped()
+    {
+        var manager = new AdvertiseByeByeManager();
+        var advertised = new BlockingCollection<AdvertiseEventArgs>();
+        var byeBye = new BlockingCollection<ByeByeEventArgs>();
+        manager.EventAdvertise += (_, e) => advertised.Add(e);
+        manager.EventByeBye += (_, e) => byeBye.Add(e);
+        manager.StartReceiveEventControl();
+        try
+        {
+            var mfp = StartMfp("127.0.0.41");
+            Assert.True(advertised.TryTake(out var alive, Bound), "no advertise");
+            Assert.Equal(("127.0.0.41", "02.00.7F.00.00.29", mfp.DeviceDescriptionUrl),
+                         (alive.SearchDeviceInfo.IPAddress, alive.SearchDeviceInfo.MacAddress, alive.DeviceDescriptionURI));
+            mfp.Dispose();
+            Assert.True(byeBye.TryTake(out var bye, Bound), "no bye-bye");
+            Assert.Equal(("127.0.0.41", "02.00.7F.00.00.29"), (bye.SearchDeviceInfo.IPAddress, bye.SearchDeviceInfo.MacAddress));
+        }
+        finally { manager.StopReceiveEventControl(); }
+
+        using var later = StartMfp("127.0.0.42");
+        Thread.Sleep(4000); // an advertise is reported 2-3 s after it arrives
+        Assert.DoesNotContain(advertised, e => e.SearchDeviceInfo.IPAddress == "127.0.0.42");
+    }
+}
