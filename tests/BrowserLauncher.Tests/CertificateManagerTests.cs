@@ -3,18 +3,19 @@ using System.Net.Security;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
+using DRADEVIO.OpenAPISDK.BaseLayer.AppRequest;
 using DRADEVIO.OpenAPISDK.BaseLayer.Discovery;
 using DRADEVIO.OpenAPISDK.Common.Certificate;
 
 namespace BrowserLauncher.Tests;
 
-// Alone: every AppRequest made meanwhile would take over ServicePointManager's validation callback
+// Alone: an HTTPS request made meanwhile would replace the certificate that it captures
 [CollectionDefinition(nameof(CertificateManagerTests), DisableParallelization = true)]
 [Collection(nameof(CertificateManagerTests))]
 public class CertificateManagerTests
 {
     [Fact]
-    public async Task SetCertificateExposesTheCertificateOfTheServer()
+    public async Task SetCertificateExposesTheCertificateOfTheServerThatItRefuses()
     {
         using var key = RSA.Create(2048);
         using var created = new CertificateRequest("CN=mfp.test", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)
@@ -31,12 +32,14 @@ public class CertificateManagerTests
             ssl.Write("HTTP/1.1 200 OK\r\nContent-Length: 6\r\nConnection: close\r\n\r\n<mfp/>"u8);
         });
         var manager = new CertificateManager();
+        // a device's request trusts its device alone, not every HTTPS request of the process
+        new AppRequest("127.0.0.63", 8443, true, null, null, null);
 
-        Assert.NotNull(DeviceDescription.GetDeviceCapabilityByHttp("https://127.0.0.63:8443/", 5000));
+        Assert.Null(DeviceDescription.GetDeviceCapabilityByHttp("https://127.0.0.63:8443/", 5000));
         manager.SetCertificate();
 
         Assert.Equal(certificate.GetCertHashString(), manager.Certificate.GetCertHashString());
-        await server;
+        await Task.WhenAny(server); // the refused handshake ends it, with or without an exception
         listener.Stop();
     }
 }

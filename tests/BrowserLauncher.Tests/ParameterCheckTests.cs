@@ -5,18 +5,20 @@ namespace BrowserLauncher.Tests;
 
 public class ParameterCheckTests
 {
-    static ParameterError Check(string version, string elements)
+    static ParameterError Check(string version, string elements, string operation = "AppReqTest")
     {
         var message = new XmlDocument();
-        message.LoadXml($"<?xml version='1.0'?><AppReqTest xmlns='urn:openapi:{version}'>{elements}</AppReqTest>");
+        message.LoadXml($"<?xml version='1.0'?><{operation} xmlns='urn:openapi:{version}'>{elements}</{operation}>");
         string wsdl = Path.Combine(AppContext.BaseDirectory, "ParameterCheck.wsdl");
-        return new ParameterCheck().CheckData(new Version(1, 2), wsdl, "AppReqTest", message);
+        return new ParameterCheck().CheckData(new Version(1, 2), wsdl, operation, message);
     }
 
     [Fact]
     public void AcceptsAMessageThatFitsTheWsdl()
     {
         Assert.Null(Check("1-2", "<Name>Launcher</Name><Count>10</Count>"));
+        // a minimum length alone sets no maximum
+        Assert.Null(Check("1-2", "<Note>any length</Note>", "AppReqNote"));
     }
 
     [Theory]

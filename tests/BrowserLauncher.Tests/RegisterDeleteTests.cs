@@ -1,3 +1,7 @@
+using System.Text;
+using System.Xml;
+using DRADEVIO.OpenAPISDK.BaseLayer.DataModels;
+using DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap;
 using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary;
 using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.DeviceCommunicationSettingNS;
 using MfpStandIn;
@@ -44,9 +48,9 @@ public class RegisterDeleteTests
     [Fact]
     public void DeleteRemovesTheNamedApplication()
     {
-        using var mfp = StartMfp("127.0.0.22", s => s.BuiltInApplications = [Launcher]);
+        using var mfp = StartMfp("127.0.0.22", s => { s.BuiltInApplications = [Launcher]; s.OpenApiUserName = "api"; s.OpenApiPassword = "p&ss<1>"; });
 
-        var (output, exitCode) = BrowserLauncher.Run("-d", "-a127.0.0.22");
+        var (output, exitCode) = BrowserLauncher.Run("-d", "-a127.0.0.22", "-ouapi", "-opp&ss<1>");
 
         Assert.Contains("Attempting to delete Launcher...", output);
         Assert.Contains("Normal exit: Success", output);
@@ -71,6 +75,28 @@ public class RegisterDeleteTests
 
         Assert.Equal("1", status.TotalStatus);
         Assert.Equal("1", response.Item);
+    }
+
+    [Fact]
+    public void SoapPartsBuildFromDefaultsAndAnEmptyBodyAndAnAttachmentComesOutOfItsFile()
+    {
+        var header = new OpenAPISoapHeader("AppReqExtLogin", null, 1, "api", "pass", 0, new FunctionVersion());
+        header.MakeXmlHeader();
+        Assert.Contains("<Version xmlns=\"\"><Major>0</Major><Minor>0</Minor></Version>", Encoding.UTF8.GetString(header.GetHeader()));
+
+        var parameters = new XmlDocument();
+        parameters.LoadXml("<?xml version=\"1.0\" encoding=\"utf-8\"?><Body/>");
+        var body = new OpenAPISoapBody("AppReqExtLogout", null, parameters, null, null, null);
+        body.MakeXmlBody();
+        Assert.Equal("<Body></Body>", Encoding.UTF8.GetString(body.GetBody()));
+
+        byte[] icon = [0x89, 0x50, 0x4E, 0x47, 0, 255];
+        string soap = null, mimedata = null, message = null, file = Path.GetTempFileName();
+        Assert.True(new Mime().Attachments("1.0001@[127.0.0.1]", "1.0002@[127.0.0.1]", new MemoryStream(icon), "<AppReqTest/>", ref soap, ref mimedata));
+        File.WriteAllText(file, soap);
+        Assert.True(new Mime().DettachmentsFromTempFile(file, ref message, ref mimedata));
+        Assert.Equal(icon, File.ReadAllBytes(file));
+        File.Delete(file);
     }
 
     [Fact]

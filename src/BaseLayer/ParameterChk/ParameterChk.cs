@@ -2391,7 +2391,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                     return true;
                 }
                 int nMin = 0;
-                int nMax = 0;
+                int nMax = int.MaxValue;
 
                 if (min != "" && min != null)
                 {

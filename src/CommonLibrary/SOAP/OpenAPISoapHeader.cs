@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
@@ -155,21 +156,21 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 
 				string xmlHeaderData = "";
 				xmlHeaderData += "<?xml version=\"1.0\" encoding=\"utf-8\"?><Header>";
+				if (this.m_OpenAPIVer == null)
+				{
+					this.m_OpenAPIVer = new DRADEVIO.OpenAPISDK.BaseLayer.DataModels.ExVersion();
+					this.m_OpenAPIVer.Major = 0;
+					this.m_OpenAPIVer.Minor = 0;
+				}
 				if (this.m_FunctionVersion == null)
 				{
-					if (this.m_OpenAPIVer == null)
-					{
-						this.m_OpenAPIVer = new DRADEVIO.OpenAPISDK.BaseLayer.DataModels.ExVersion();
-						this.m_OpenAPIVer.Major = 0;
-						this.m_OpenAPIVer.Minor = 0;
-					}
 					xmlHeaderData = xmlHeaderData + "<me:" + messageName + "Header xmlns:me=\"http://www.dradevio.com/Header/OpenAPI-" + Convert.ToString(this.m_OpenAPIVer.Major) + "-" + Convert.ToString(this.m_OpenAPIVer.Minor) + "\">";
 				}
 				else
 				{
 					xmlHeaderData = xmlHeaderData + "<me:" + messageName + "Header xmlns:me=\"http://www.dradevio.com/Header/ExtOpenAPI\">";
 				}
-				string str3 = xmlHeaderData + "<ApplicationID xmlns=\"\">" + Convert.ToString(this.m_ApplicationID) + "</ApplicationID><UserName xmlns=\"\">" + this.m_UserName + "</UserName><Password xmlns=\"\">" + this.m_Password + "</Password>";
+				string str3 = xmlHeaderData + "<ApplicationID xmlns=\"\">" + Convert.ToString(this.m_ApplicationID) + "</ApplicationID><UserName xmlns=\"\">" + SecurityElement.Escape(this.m_UserName) + "</UserName><Password xmlns=\"\">" + SecurityElement.Escape(this.m_Password) + "</Password>";
 				xmlHeaderData = str3 + "<Version xmlns=\"\"><Major>" + Convert.ToString(this.m_OpenAPIVer.Major) + "</Major><Minor>" + Convert.ToString(this.m_OpenAPIVer.Minor) + "</Minor></Version>";
 				if (this.m_FunctionVersion == null)
 				{

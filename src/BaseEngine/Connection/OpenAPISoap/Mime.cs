@@ -793,6 +793,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                                             //TempFile上書きで返却
                                             b.Decode(tempFilePathName);
                                         }
+                                        bln_ret = true;
                                         break;
                                 }
                             }

@@ -242,8 +242,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
             m_OpenAPIVersion = null;
             m_ProxyIpAddr = null;
             m_ProxyPortNo = 0;
-
-            System.Net.ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(RemoteCertificateValidationCallback);
         }
 
         /// <summary>
@@ -374,7 +372,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
 
         /// <summary>
         /// HTTPS通信用のリモート証明書の検証を行うコールバックメソッド
-        /// チェックを行わず、すべて許可する。
+        /// 機器へのリクエストにだけ設定し、チェックを行わず、すべて許可する。
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="certificate"></param>
@@ -908,6 +906,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
                     {
                         HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(urlString);
                         webReq.KeepAlive = false;
+                        webReq.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(RemoteCertificateValidationCallback);
                         webReq.Timeout = m_Timeout;
                         webReq.Method = "POST";
 
@@ -1315,6 +1314,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
 
                 HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(urlString);
                 webReq.KeepAlive = false;
+                webReq.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(RemoteCertificateValidationCallback);
                 webReq.Timeout = m_Timeout;
                 webReq.Method = "POST";
 

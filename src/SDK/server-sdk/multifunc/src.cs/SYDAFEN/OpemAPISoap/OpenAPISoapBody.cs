@@ -188,7 +188,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 
                 }
 
-                string onlyParameter = x.OuterXml;
+                string onlyParameter = (x != null) ? x.OuterXml : "<Body></Body>";
 
                 string tmp = "";
                 if (onlyParameter.Substring(0, 6) != "<Body>")
