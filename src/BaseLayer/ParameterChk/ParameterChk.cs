@@ -2433,7 +2433,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
             {
                 // WSDLの読み込み
                 System.Xml.XmlDataDocument xdd = new System.Xml.XmlDataDocument();
-                xdd.PreserveWhitespace = true;
+                xdd.PreserveWhitespace = false;
                 xdd.Load(strWsdlName);
 
                 XmlNodeList xnLst = this.GetOperationNameNode(xdd, OperationName);
