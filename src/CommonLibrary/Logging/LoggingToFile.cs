@@ -229,6 +229,7 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
 					catch (Exception e)
 					{
 						Console.WriteLine("LogWriteThread Cannot write log. : {0}", e.ToString());
+						m_JobQueue.Dequeue();
 					}
 				}
 

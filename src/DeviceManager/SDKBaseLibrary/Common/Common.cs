@@ -650,10 +650,7 @@ namespace DRADEVIO.OpenAPISDK
 
                 public void Dispose()
                 {
-                    if (this.m_SDKWriter != null)
-                    {
-                        this.m_SDKWriter.Dispose();
-                    }
+                    // SDKWriterはフォルダごとにSDKWriterManagerで共有しているので、ここでは閉じない
                 }
 
                 public override void Error(string ipaddr, string comment, Exception exception)
@@ -680,7 +677,6 @@ namespace DRADEVIO.OpenAPISDK
                     catch (Exception value)
                     {
                         DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(value);
-                        this.Error(ipaddr, "Cannot write log.", value);
                     }
                 }
 

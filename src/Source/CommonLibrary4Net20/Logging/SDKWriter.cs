@@ -29,9 +29,9 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
 		private string m_LogFolderPath;
 		/// <summary>ラインタライタ</summary>
 		private StreamWriter m_Writer;
-		private static System.Threading.Thread s_LogWriteThread;
-		private static Queue s_JobQueue = Queue.Synchronized(new Queue());
-		private static readonly Object syncObject = new object();
+		private System.Threading.Thread m_LogWriteThread;
+		private Queue m_JobQueue = Queue.Synchronized(new Queue());
+		private readonly Object syncObject = new object();
 
 		public SDKWriter(string folderPath, long maxSize)
         {
@@ -55,12 +55,12 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
             {
                 Console.WriteLine("SDKWriter Error: It failed in making the SDK log file." + ex.Message);
             }
-            if (s_LogWriteThread == null)
+            if (m_LogWriteThread == null)
             {
-				s_LogWriteThread = new Thread(new System.Threading.ThreadStart(LogWriteThread));
-				s_LogWriteThread.Name = "OpenAPISDK LogWrite";
-				s_LogWriteThread.IsBackground = true;
-				s_LogWriteThread.Start();
+				m_LogWriteThread = new Thread(new System.Threading.ThreadStart(LogWriteThread));
+				m_LogWriteThread.Name = "OpenAPISDK LogWrite";
+				m_LogWriteThread.IsBackground = true;
+				m_LogWriteThread.Start();
             }
         }
 
@@ -106,6 +106,7 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
                             }
                         }
                     }
+                    m_File2Active = (path == this.m_LogFolderPath + Path.DirectorySeparatorChar + FILE2);
                     m_Writer = new StreamWriter(new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.ReadWrite), Encoding.Default);
                     m_Writer.AutoFlush = true;
                 }
@@ -139,16 +140,16 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
 		{
 			while (!m_Stop)
 			{
-                while (s_JobQueue.Count > 0)
+                while (m_JobQueue.Count > 0)
 				{
 					string line;
-					line = (string)s_JobQueue.Peek();
+					line = (string)m_JobQueue.Peek();
 					line = line.Replace(Environment.NewLine, " ");
 
 					try
 					{
 						this.GetOpenSDKWriter().WriteLine(line);
-						s_JobQueue.Dequeue();
+						m_JobQueue.Dequeue();
 					}
 					catch (UnauthorizedAccessException e)
 					{
@@ -160,11 +161,15 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
 					catch (Exception e)
 					{
 						System.Diagnostics.Trace.WriteLine("File Write Error:" + e.Message);
+						m_JobQueue.Dequeue();
 					}
 				}
                 lock (syncObject)
                 {
-                    System.Threading.Monitor.Wait(syncObject);
+                    if (m_JobQueue.Count == 0)
+                    {
+                        System.Threading.Monitor.Wait(syncObject);
+                    }
                 }
             }
 		}
@@ -180,7 +185,7 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
 		{
 			if (!m_Stop)
 			{
-				s_JobQueue.Enqueue(message);
+				m_JobQueue.Enqueue(message);
                 lock(syncObject)
                 {
                     System.Threading.Monitor.Pulse(syncObject);

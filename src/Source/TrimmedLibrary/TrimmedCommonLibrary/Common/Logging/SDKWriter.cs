@@ -280,6 +280,9 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
 					catch ( Exception ex )
 					{
 						Trace.WriteLine( "File Write Error:" + ex.Message );
+
+						//書き込めなかったジョブは捨ててDeque
+						m_JobQueue.Dequeue();
 					}
 				}
 
@@ -288,7 +291,10 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
 					//スレッドを停止させる
 					lock ( syncObject )
 					{
-						Monitor.Wait( syncObject );
+						if ( m_JobQueue.Count == 0 )
+						{
+							Monitor.Wait( syncObject );
+						}
 					}
 				}
 			}
