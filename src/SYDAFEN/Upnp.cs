@@ -4,6 +4,7 @@ using System.Text;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Linq;
 using DRADEVIO.OpenAPISDK.Common.Util;
 using DRADEVIO.OpenAPISDK.Common.Logging;
 using DRADEVIO.OpenAPISDK.Common.SdkException;
@@ -64,10 +65,16 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
         #region Field
 
         /// <summary>
-        /// \~Japanese<summary>ネットワークアドレス情報ハッシュテーブルへのインスタンスを宣言します</summary>
-        /// \~English<summary>Declare an instance of network address information hash table</summary>
+        /// \~Japanese<summary>ネットワークアドレス情報ハッシュテーブルv4へのインスタンスを宣言します</summary>
+        /// \~English<summary>Declare an instance of network address information hash table v4</summary>
         /// \~
         private Hashtable m_AddressHash;
+
+        /// <summary>
+        /// \~Japanese<summary>ネットワークアドレス情報ハッシュテーブルv6へのインスタンスを宣言します</summary>
+        /// \~English<summary>Declare an instance of network address information hash table v6</summary>
+        /// \~
+        private Hashtable m_AddressHashv6;
 
         /// <summary>
         /// \~Japanese<summary>キャンセルフラグv4へのインスタンスを宣言します</summary>
@@ -82,10 +89,16 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
         private bool m_CancelFlgv6;
 
         /// <summary>
-        /// \~Japanese<summary>DeviceNet情報配列へのインスタンスを宣言します</summary>
-        /// \~English<summary>Declare an instance of DeviceNet information array</summary>
+        /// \~Japanese<summary>DeviceNet情報配列v4へのインスタンスを宣言します</summary>
+        /// \~English<summary>Declare an instance of DeviceNet information array v4</summary>
         /// \~
         private DeviceNetDescription[] m_DeviceInfoList;
+
+        /// <summary>
+        /// \~Japanese<summary>DeviceNet情報配列v6へのインスタンスを宣言します</summary>
+        /// \~English<summary>Declare an instance of DeviceNet information array v6</summary>
+        /// \~
+        private DeviceNetDescription[] m_DeviceInfoListv6;
 
         /// <summary>
         /// \~Japanese<summary>ホストIPアドレスを格納する変数を宣言します</summary>
@@ -246,7 +259,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
         /// 実装手順
         /// 
         /// Logが設定されていれば、TraceレベルのログをLogに出力。
-        /// 検索実行中でなければm_DeviceInfoListにnullをセットし、trueを返却。
+        /// 検索実行中でなければm_DeviceInfoListとm_DeviceInfoListv6にnullをセットし、trueを返却。
         /// 検索実行中ならリストをクリアせず、falseを返却。
         /// Logが設定されていれば、TraceレベルのログをLogに出力。
         /// </summary>
@@ -260,7 +273,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
         /// 1. If Log is set, output trace level log of "ClearDeviceList()".
         /// 2. If ThreadFlg property is true or ThreadFlgv6 property is true,
         ///    do not clear the list and return false as the result.
-        /// 3. Otherwise set null to m_DeviceInfoList and return true.
+        /// 3. Otherwise set null to m_DeviceInfoList and m_DeviceInfoListv6 and return true.
         /// 4. If Log is set, output trace level log of "ClearDeviceList()".
         /// </summary>
         /// \~
@@ -276,6 +289,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
             if (!m_ThreadFlg && !m_ThreadFlgv6)
             {
                  m_DeviceInfoList = null;
+                 m_DeviceInfoListv6 = null;
 
                 bRet = true;
             }
@@ -376,9 +390,12 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                                 m_Log.Debug(m_HostIpAddr, "CreateSearchInfoCallback() UsnToMacAddress(usn) : " + devNetInfo.MacAddress, null);
                             }
 
-                            lock (m_AddressHash.SyncRoot)
+                            //hashtable of this search (v4 or v6)
+                            Hashtable addressHash = rso.MREvent == m_MREventv6 ? m_AddressHashv6 : m_AddressHash;
+
+                            lock (addressHash.SyncRoot)
                             {
-                                if (m_AddressHash.ContainsKey(devNetInfo.IPAddress))
+                                if (addressHash.ContainsKey(devNetInfo.IPAddress))
                                 {
                                     if (rso.MREvent != null)
                                     {
@@ -387,7 +404,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 
                                     return;
                                 }
-                                m_AddressHash.Add(devNetInfo.IPAddress, devNetInfo);
+                                addressHash.Add(devNetInfo.IPAddress, devNetInfo);
                             }
 
                             if (rso.ImmediatelyReport)
@@ -756,6 +773,12 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 
                 Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 
+                //multicast TTL (0: the OS default)
+                if (usso.Ttl > 0)
+                {
+                    socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, usso.Ttl);
+                }
+
                 EndPoint ep = new IPEndPoint(IPAddress.Parse(MULTICAST_ADDR), MULTICAST_PORT);
 
                 int mxTime = Math.Abs(usso.Timeout / 1000);
@@ -925,6 +948,12 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 
                 Socket socket = new Socket(AddressFamily.InterNetworkV6, SocketType.Dgram, ProtocolType.Udp);
 
+                //multicast hop limit (0: the OS default)
+                if (usso.Ttl > 0)
+                {
+                    socket.SetSocketOption(SocketOptionLevel.IPv6, SocketOptionName.MulticastTimeToLive, usso.Ttl);
+                }
+
                 EndPoint ep = null;
 
                 string strMulticastAddr = null;
@@ -968,7 +997,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 ep = new IPEndPoint(IPAddress.IPv6Any, 0);
 
                 //initialize the hashtable
-                m_AddressHash = Hashtable.Synchronized(new Hashtable());
+                m_AddressHashv6 = Hashtable.Synchronized(new Hashtable());
 
                 //start point 
                 bool bReady = true;
@@ -1023,13 +1052,13 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 
                 int nListIndex;
 
-                lock ((m_AddressHash.SyncRoot))
+                lock ((m_AddressHashv6.SyncRoot))
                 {
                     nListIndex = 0;
-                    m_DeviceInfoList = new DeviceNetDescription[m_AddressHash.Count];
-                    foreach (string strKey in m_AddressHash.Keys)
+                    m_DeviceInfoListv6 = new DeviceNetDescription[m_AddressHashv6.Count];
+                    foreach (string strKey in m_AddressHashv6.Keys)
                     {
-                        m_DeviceInfoList[nListIndex] = (DeviceNetDescription)m_AddressHash[strKey];
+                        m_DeviceInfoListv6[nListIndex] = (DeviceNetDescription)m_AddressHashv6[strKey];
                         nListIndex++;
                     }
                 }
@@ -1223,7 +1252,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
         /// 実装手順
         /// 
         /// Logが設定されていれば、DebugレベルのログをLogに出力。
-        /// 検索結果を格納している m_DeviceInfoList を返却する。
+        /// 検索結果を格納している m_DeviceInfoList と m_DeviceInfoListv6 を合わせて返却する。
         /// </summary>
         /// \~English
         /// <summary>
@@ -1232,7 +1261,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
         /// Flow of the process
         /// 
         /// If Log is set, output Debug level log to Log.
-        /// Returns m_DeviceInfoList where Search result are stored. 
+        /// Returns m_DeviceInfoList and m_DeviceInfoListv6 where Search results are stored, together. 
         /// </summary>
         /// \~
         public DeviceNetDescription[] GetDeviceList
@@ -1243,7 +1272,13 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 {
                     m_Log.Debug(m_HostIpAddr, "Upnp.GetDeviceList get " + (m_DeviceInfoList == null ? "null" : "[" + m_DeviceInfoList.ToString() + "]"), null);
                 }
-                return m_DeviceInfoList;
+                DeviceNetDescription[] deviceInfoList = m_DeviceInfoList;
+                DeviceNetDescription[] deviceInfoListv6 = m_DeviceInfoListv6;
+                if (deviceInfoList == null || deviceInfoListv6 == null)
+                {
+                    return deviceInfoList ?? deviceInfoListv6;
+                }
+                return deviceInfoList.Concat(deviceInfoListv6).ToArray();
             }
         }
 

@@ -25,6 +25,7 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.SearchDeviceInfoNS
 			SearchDeviceInfo Clone = new SearchDeviceInfo();
 			Clone.IPAddress = m_IPAddress;
 			Clone.MacAddress = m_MacAddress;
+			Clone.DeviceDescriptionURL = m_DeviceDescriptionURL;
 			return Clone;
 		}
 		/// <summary>

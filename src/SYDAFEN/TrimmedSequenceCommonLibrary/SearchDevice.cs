@@ -77,7 +77,8 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
           break;
         case 2:
 
-          //Snmp未実装
+          //Snmp未実装（スレッドを起動しないため実行中フラグを戻す）
+          m_ThreadFlg = false;
           if (searchDeviceSetting.SnmpSetting.SearchType == 1)
           {
             //何もしない
@@ -171,6 +172,10 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
           }
         }
       }
+      catch (Exception)
+      {
+        //スレッドプール上の例外はプロセスを終了させるため、終了通知のみ行う
+      }
       finally
       {
         m_ThreadFlg = false;
@@ -210,6 +215,10 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
             }
           }
         }
+      }
+      catch (Exception)
+      {
+        //スレッドプール上の例外はプロセスを終了させるため、終了通知のみ行う
       }
       finally
       {

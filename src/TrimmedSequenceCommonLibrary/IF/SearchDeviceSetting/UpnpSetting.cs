@@ -46,6 +46,8 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.SearchDeviceSettin
 			newData.Timeout = m_Timeout;
 			newData.IsSearchTargetDefault = m_IsSearchTargetDefault;
 			newData.SearchTarget = m_SearchTarget;
+			newData.IsIPv6 = m_IsIPv6;
+			newData.IsSiteLocal = m_IsSiteLocal;
 			return newData;
 		}
 
@@ -59,6 +61,8 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.SearchDeviceSettin
 			{ int ttl = obj.Ttl; if (!(ttl.Equals(m_Ttl))) { return false; } }
 			if (!(obj.Timeout.Equals(m_Timeout))) { return false; }
 			if (!(obj.IsSearchTargetDefault.Equals(m_IsSearchTargetDefault))) { return false; }
+			if (!(obj.IsIPv6.Equals(m_IsIPv6))) { return false; }
+			if (!(obj.IsSiteLocal.Equals(m_IsSiteLocal))) { return false; }
 			if (((m_SearchTarget == null) && (obj.SearchTarget != null)) ||
 				((m_SearchTarget != null) && (obj.SearchTarget == null)))
 			{

@@ -251,6 +251,8 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 {
                     m_Log.Operational(m_HostIpAddr, null, ex);
                 }
+                //処理に失敗しても次の受信を待ち受ける
+                m_MREvent.Set();
             }
             finally
             {

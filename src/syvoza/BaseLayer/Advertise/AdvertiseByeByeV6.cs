@@ -149,7 +149,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 {
                     m_Log.Fatal(m_HostIpAddr, "AdvertiseByeBye.ReceiveThreadv6() catch Exception", ex);
                 }
-                throw new SdkException("AdvertiseByeBye RecieveThread Error", ex);
             }
             finally
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.SearchDeviceSettingNS
 {
@@ -50,7 +51,7 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.SearchDeviceSettin
                     return false;
                 }
                 else if (m_BroadcastList != null && obj.BroadcastList != null
-                && !obj.BroadcastList.Equals(m_BroadcastList))
+                && !obj.BroadcastList.SequenceEqual(m_BroadcastList))
                 {
                     return false;
                 }
