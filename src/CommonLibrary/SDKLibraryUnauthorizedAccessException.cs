@@ -1,0 +1,31 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+using System.Security.Permissions;
+
+namespace DRADEVIO.OpenAPISDK.CommonLibrary
+{
+    [Serializable]
+    public class SDKLibraryUnauthorizedAccessException : SDKLibraryException
+    {
+        public SDKLibraryUnauthorizedAccessException() : base("Attempted to perform an unauthorized operation.")
+        {
+        }
+
+        public SDKLibraryUnauthorizedAccessException(string message) : base(message)
+        {
+        }
+
+        protected SDKLibraryUnauthorizedAccessException(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+        }
+
+        public SDKLibraryUnauthorizedAccessException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+    }
+}
