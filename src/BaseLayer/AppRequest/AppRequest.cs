@@ -999,7 +999,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
 
                                     resultBodyByte = readedByte.ToArray();
                                     resultBody = Encoding.UTF8.GetString(resultBodyByte);
-                                    if (m_Log != null) { m_Log.Trace(m_DevIpAddr, " Response receive [" + resultBody.ToString() + "]"); }
+                                    if (m_Log != null) { m_Log.Trace(m_DevIpAddr, " Response receive [" + resultBody + "]"); }
 
                                     HttpMessage httpMessage = new HttpMessage();
                                     httpMessage.ParseBody(resultBody, resultBodyByte, mimeBoundary);
@@ -1082,7 +1082,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
                                 resultBody = Encoding.UTF8.GetString(resultBodyByte);
                                 if (m_Log != null)
                                 {
-                                    m_Log.Trace(m_DevIpAddr, " Response receive [" + resultBody.ToString() + "]");
+                                    m_Log.Trace(m_DevIpAddr, " Response receive [" + resultBody + "]");
                                 }
 
                                 HttpMessage httpMessage = new HttpMessage();
@@ -1458,7 +1458,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
                         else
                         {
                             // 通常処理
-                            if (m_Log != null) { m_Log.Trace(m_DevIpAddr, " Response receive [" + resultBody.ToString() + "]"); }
+                            if (m_Log != null) { m_Log.Trace(m_DevIpAddr, " Response receive [" + resultBody + "]"); }
 
                             HttpMessage httpMessage = new HttpMessage();
                             httpMessage.ParseBody(resultBody, resultBodyByte, mimeBoundary);
@@ -1612,7 +1612,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
                             else
                             {
                                 // 通常処理
-                                if (m_Log != null) { m_Log.Trace(m_DevIpAddr, " Response receive [" + resultBody.ToString() + "]"); }
+                                if (m_Log != null) { m_Log.Trace(m_DevIpAddr, " Response receive [" + resultBody + "]"); }
 
                                 HttpMessage httpMessage = new HttpMessage();
                                 httpMessage.ParseBody(resultBody, resultBodyByte, mimeBoundary);
