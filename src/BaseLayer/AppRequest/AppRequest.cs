@@ -399,11 +399,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
         public string Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, string openAPIMessage)
         {
             if (m_Log != null) { m_Log.Trace(m_DevIpAddr, "-> public string Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, string openAPIMessage)"); }
-            String retVal = null;
             try
             {
-                retVal = Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, null, null, false);
-                return retVal;
+                return Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, null, null, false);
             }
             catch (SdkException.SdkException)
             {
@@ -431,11 +429,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
         public XmlDocument Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, XmlDocument openAPIMessage)
         {
             if (m_Log != null) { m_Log.Trace(m_DevIpAddr, "-> public XmlDocument Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, XmlDocument openAPIMessage)"); }
-            XmlDocument retVal = null;
             try
             {
-                retVal = Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, null, null, false);
-                return retVal;
+                return Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, null, null, false);
             }
             catch (SdkException.SdkException)
             {
@@ -464,11 +460,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
         public string Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, string openAPIMessage, FunctionVersion functionVersion)
         {
             if (m_Log != null) { m_Log.Trace(m_DevIpAddr, "-> public string Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, string openAPIMessage, functionVersion functionVersion)"); }
-            String retVal = null;
             try
             {
-                retVal = Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, functionVersion, null, false);
-                return retVal;
+                return Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, functionVersion, null, false);
             }
             catch (SdkException.SdkException)
             {
@@ -497,11 +491,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
         public XmlDocument Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, XmlDocument openAPIMessage, FunctionVersion functionVersion)
         {
             if (m_Log != null) { m_Log.Trace(m_DevIpAddr, "-> public XmlDocument Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, XmlDocument openAPIMessage, functionVersion functionVersion)"); }
-            XmlDocument retVal = null;
             try
             {
-                retVal = Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, functionVersion, null, false);
-                return retVal;
+                return Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, functionVersion, null, false);
             }
             catch (SdkException.SdkException)
             {
@@ -529,8 +521,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
         /// <returns>openAPIのレスポンスメッセージ。</returns>
         public AppResponse Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, string openAPIMessage, FunctionVersion functionVersion, Stream stream)
         {
-            AppResponse retVal = null;
-
             if (m_Log != null)
             {
                 m_Log.Trace(m_DevIpAddr, "-> public AppResponse Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, string openAPIMessage, functionVersion functionVersion, Stream stream)");
@@ -543,9 +533,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
             {
                 xmlOpenAPIMessage.LoadXml(openAPIMessage);
 
-                retVal = Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, xmlOpenAPIMessage, functionVersion, stream, SdkMime.CreateContentID(m_HostIpAddr));
-
-                return retVal;
+                return Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, xmlOpenAPIMessage, functionVersion, stream, SdkMime.CreateContentID(m_HostIpAddr));
             }
             catch (XmlException e)
             {
@@ -578,11 +566,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
         public string Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, string openAPIMessage, string attachFilePath, bool attachFlg)
         {
             if (m_Log != null) { m_Log.Trace(m_DevIpAddr, "-> public string Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, string openAPIMessage, string attachFilePath, bool attachFlg)"); }
-            String retVal = null;
             try
             {
-                retVal = Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, null, attachFilePath, attachFlg);
-                return retVal;
+                return Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, null, attachFilePath, attachFlg);
             }
             catch (SdkException.SdkException)
             {
@@ -610,8 +596,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
         /// <returns>openAPIのレスポンスメッセージ。MIME形式の場合、添付ファイルが格納される。</returns>
         public AppResponse Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, XmlDocument openAPIMessage, FunctionVersion functionVersion, Stream stream)
         {
-            AppResponse retVal = null;
-
             if (m_Log != null)
             {
                 m_Log.Trace(m_DevIpAddr, "-> public AppResponse Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, XmlDocument openAPIMessage, functionVersion functionVersion, Stream stream)");
@@ -620,9 +604,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
 
             try
             {
-                retVal = Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, functionVersion, stream, SdkMime.CreateContentID(m_HostIpAddr));
-
-                return retVal;
+                return Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, functionVersion, stream, SdkMime.CreateContentID(m_HostIpAddr));
             }
             catch (XmlException e)
             {
@@ -655,11 +637,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
         public XmlDocument Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, XmlDocument openAPIMessage, string attachFilePath, bool attachFlg)
         {
             if (m_Log != null) { m_Log.Trace(m_DevIpAddr, "-> public XmlDocument Request(string openAPIMsgName, int openAPIApplicationID, int openAPIManagementID, XmlDocument openAPIMessage, string attachFilePath, bool attachFlg)"); }
-            XmlDocument retVal = null;
             try
             {
-                retVal = Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, null, attachFilePath, attachFlg);
-                return retVal;
+                return Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessage, null, attachFilePath, attachFlg);
             }
             catch (SdkException.SdkException)
             {
@@ -695,14 +675,12 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
                 m_Log.Debug(m_DevIpAddr, "AppRequest.Request() openAPIMessage " + (openAPIMessage == null ? "null" : "[" + openAPIMessage + "]"));
             }
 
-            AppResponse retVal = null;
             XmlDocument xmlOpenAPIMessage = new XmlDocument();
             xmlOpenAPIMessage.PreserveWhitespace = true;
             try
             {
                 xmlOpenAPIMessage.LoadXml(openAPIMessage);
-                retVal = Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, xmlOpenAPIMessage, functionVersion, stream, contentID);
-                return retVal;
+                return Request(openAPIMsgName, openAPIApplicationID, openAPIManagementID, xmlOpenAPIMessage, functionVersion, stream, contentID);
             }
             catch (XmlException e)
             {
