@@ -1282,7 +1282,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
                 // openAPIのsoapを生成する。
                 String soapXml = CreateSoapMessage(openAPIMsgName, openAPIApplicationID, openAPIManagementID, openAPIMessageXml, functionVersion).OuterXml;
 
-                byte[] tempByteArray;
+                byte[] soapXmlBytes;
 
                 String urlString = "http://" + IPv6Normalize(m_DevIpAddr) + ":" + m_DevPortNo + "/OpenAPI";
                 if (m_UseSSL)
@@ -1328,9 +1328,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
 
                 webReq.Headers.Set("SOAPAction", soapActionName);
 
-                tempByteArray = Encoding.UTF8.GetBytes(soapXml);
+                soapXmlBytes = Encoding.UTF8.GetBytes(soapXml);
 
-                webReq.ContentLength = tempByteArray.Length;
+                webReq.ContentLength = soapXmlBytes.Length;
 
                 m_HTTPHeader = webReq.Headers;
 
@@ -1342,7 +1342,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
                     using (Stream reqStream = webReq.GetRequestStream())
                     {
                         // 第2引数のサイズ分送信される模様
-                        reqStream.Write(tempByteArray, 0, tempByteArray.Length);
+                        reqStream.Write(soapXmlBytes, 0, soapXmlBytes.Length);
                         if (m_Log != null) { m_Log.Trace(m_DevIpAddr, " Request send"); }
                     }
 
