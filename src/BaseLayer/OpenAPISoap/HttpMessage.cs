@@ -189,10 +189,10 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 				if(PosBoundary > -1)
 				{
 					Boundary = strHeader.Substring(PosBoundary + 9);
-					int Pos3 = Boundary.IndexOf(";");
-					if(Pos3 > -1)
+					int PosSemicolon = Boundary.IndexOf(";");
+					if(PosSemicolon > -1)
 					{
-						Boundary = Boundary.Substring(0, Pos3);
+						Boundary = Boundary.Substring(0, PosSemicolon);
 					}
 					Boundary = Boundary.Trim('"');
 				}
@@ -221,26 +221,26 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 			m_AttachmentStream		= null;
 			m_mmText				= null;
 			m_OpenAPIParameter		= null;
-			string	bMimeWithBoundary;
+			string	strContentType;
 			string	Boundary;
 
-			bMimeWithBoundary	= "";
+			strContentType	= "";
 			Boundary			= "";
 			if(m_Headers != null)
 			{
-				bMimeWithBoundary = (string)m_Headers["CONTENT-TYPE"];
+				strContentType = (string)m_Headers["CONTENT-TYPE"];
 			}
 
-			if(bMimeWithBoundary != null && bMimeWithBoundary != "")
+			if(strContentType != null && strContentType != "")
 			{
-				int PosBoundary = bMimeWithBoundary.ToUpper().IndexOf("; BOUNDARY=");
+				int PosBoundary = strContentType.ToUpper().IndexOf("; BOUNDARY=");
 				if(PosBoundary > -1)
 				{
-					Boundary = bMimeWithBoundary.Substring(PosBoundary + 11);
-					int Pos3 = Boundary.IndexOf(";");
-					if(Pos3 > -1)
+					Boundary = strContentType.Substring(PosBoundary + 11);
+					int PosSemicolon = Boundary.IndexOf(";");
+					if(PosSemicolon > -1)
 					{
-						Boundary = Boundary.Substring(0, Pos3);
+						Boundary = Boundary.Substring(0, PosSemicolon);
 					}
 				}
 			}
@@ -284,9 +284,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 
 			//獲取body部分的內容
 			try{
-				SdkMime		Mime	= new SdkMime();
-				m_bdText	            = Mime.GetOpenAPIMessage(strBody,baundary);
-				m_AttachmentStream		= Mime.GetMimeStream(strBody, byteBody,baundary);
+				SdkMime		sdkMime	= new SdkMime();
+				m_bdText	            = sdkMime.GetOpenAPIMessage(strBody,baundary);
+				m_AttachmentStream		= sdkMime.GetMimeStream(strBody, byteBody,baundary);
 				string	strTempBody		= null;
 				XmlDocument loader	= new XmlDocument();
 				loader.XmlResolver = null;
@@ -321,9 +321,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 			try{
 				if(!string.IsNullOrEmpty(strBody))
 				{
-					SdkMime Mime			= new SdkMime();
-					m_bdText				= Mime.GetOpenAPIMessage(strBody,baundary);
-					m_AttachmentStream		= Mime.GetMimeStream(filePath,baundary);
+					SdkMime sdkMime			= new SdkMime();
+					m_bdText				= sdkMime.GetOpenAPIMessage(strBody,baundary);
+					m_AttachmentStream		= sdkMime.GetMimeStream(filePath,baundary);
 				}
 
 				string	strTempBody		= null;
