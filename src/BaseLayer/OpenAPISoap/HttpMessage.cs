@@ -252,7 +252,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 				{
 					m_bMime = cMime.Dettachments(strBody, byteBody, Boundary, ref m_bdText , ref m_AttachmentStream , ref m_mmText);
 				}
-				string	strTempBody		= null;
 				XmlDocument loader	= new XmlDocument();
 				loader.XmlResolver = null;
                 loader.PreserveWhitespace = true;
@@ -260,8 +259,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 				XmlNodeList nodeList = loader.GetElementsByTagName("Body", SOAP_ENV_URL);
 				if(nodeList != null && nodeList.Count > 0)
 				{
-					strTempBody				= nodeList[0].InnerXml;
-					m_OpenAPIParameter		= @"<?xml version=""1.0"" encoding=""utf-8""?>" + strTempBody;
+					m_OpenAPIParameter		= @"<?xml version=""1.0"" encoding=""utf-8""?>" + nodeList[0].InnerXml;
 				}
 			}catch(Exception exp){
 				throw  new SdkException("Response message format error. ["+m_bdText+"]",exp);
@@ -287,7 +285,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 				SdkMime		sdkMime	= new SdkMime();
 				m_bdText	            = sdkMime.GetOpenAPIMessage(strBody,baundary);
 				m_AttachmentStream		= sdkMime.GetMimeStream(strBody, byteBody,baundary);
-				string	strTempBody		= null;
 				XmlDocument loader	= new XmlDocument();
 				loader.XmlResolver = null;
                 loader.PreserveWhitespace = true;
@@ -295,8 +292,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 				XmlNodeList nodeList = loader.GetElementsByTagName("Body", SOAP_ENV_URL);
 				if(nodeList != null && nodeList.Count > 0)
 				{
-					strTempBody				= nodeList[0].InnerXml;
-					m_OpenAPIParameter		= @"<?xml version=""1.0"" encoding=""utf-8""?>" + strTempBody;
+					m_OpenAPIParameter		= @"<?xml version=""1.0"" encoding=""utf-8""?>" + nodeList[0].InnerXml;
 				}
 			}catch(Exception exp){
 				throw  new SdkException("Response message format error. ["+m_bdText+"]",exp);
@@ -326,7 +322,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 					m_AttachmentStream		= sdkMime.GetMimeStream(filePath,baundary);
 				}
 
-				string	strTempBody		= null;
 				XmlDocument loader	= new XmlDocument();
 				loader.XmlResolver = null;
                 loader.PreserveWhitespace = true;
@@ -334,8 +329,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 				XmlNodeList nodeList = loader.GetElementsByTagName("Body", SOAP_ENV_URL);
 				if(nodeList != null && nodeList.Count > 0)
 				{
-					strTempBody				= nodeList[0].InnerXml;
-					m_OpenAPIParameter		= @"<?xml version=""1.0"" encoding=""utf-8""?>" + strTempBody;
+					m_OpenAPIParameter		= @"<?xml version=""1.0"" encoding=""utf-8""?>" + nodeList[0].InnerXml;
 				}
 			}catch(Exception exp){
 				throw  new SdkException("Response message format error. ["+m_bdText+"]",exp);
