@@ -168,11 +168,11 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 				}
 			}		
 
-			string	SoapMsgTxt	= m_msgText.Substring(indexOfBodyDelim + 4);
-			byte[]	SoapMsgByte	= new byte[m_msgByte.Length - (indexOfBodyDelim + 4)];
+			string	SoapMsgTxt	= m_msgText.Substring(indexOfBodyDelim + MSG_DELIM.Length);
+			byte[]	SoapMsgByte	= new byte[m_msgByte.Length - (indexOfBodyDelim + MSG_DELIM.Length)];
 			for(int i = 0; i < SoapMsgByte.Length; i++)
 			{
-				SoapMsgByte[i]	= m_msgByte[i + (indexOfBodyDelim + 4)];
+				SoapMsgByte[i]	= m_msgByte[i + (indexOfBodyDelim + MSG_DELIM.Length)];
 			}
 			string	strHeader;
 			string	Boundary;
