@@ -88,10 +88,10 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                     mimedata = this.Encode(AttachmentsStream);
                     if (mimedata != null && mimedata.Length > 0)
                     {
-                        string MimeStr1 = HTTP_BODY_XMLPART_HEADER.Replace(HTTP_HEADER_DUMMY_CONTENTID, ContentID1);
-                        string MimeStr2 = HTTP_BODY_ATTACHMENTSPART_HEADER.Replace(HTTP_HEADER_DUMMY_CONTENTID, ContentID2);
+                        string MimeXmlHeader = HTTP_BODY_XMLPART_HEADER.Replace(HTTP_HEADER_DUMMY_CONTENTID, ContentID1);
+                        string MimeAttachmentHeader = HTTP_BODY_ATTACHMENTSPART_HEADER.Replace(HTTP_HEADER_DUMMY_CONTENTID, ContentID2);
 
-                        SoapBody = MimeStr1 + OpenAPIMsg + "\r\n\r\n" + MimeStr2 + mimedata + HTTP_BODY_FOOTER;
+                        SoapBody = MimeXmlHeader + OpenAPIMsg + "\r\n\r\n" + MimeAttachmentHeader + mimedata + HTTP_BODY_FOOTER;
                         bln_ret = true;
                     }
                     else
@@ -615,11 +615,11 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                 }
 
                 //Boundary文字をBUFFER_SIZE_LARGE域に設定（検索対象は可変のためバッファー最終に設置する）
-                string boundaryStr2 = "\n\n--" + boundaryStr;
+                string tailBoundaryStr = "\n\n--" + boundaryStr;
                 int idx = 0;
-                for (int i = BUFFER_SIZE_LARGE - boundaryStr2.Length; i < BUFFER_SIZE_LARGE; i++)
+                for (int i = BUFFER_SIZE_LARGE - tailBoundaryStr.Length; i < BUFFER_SIZE_LARGE; i++)
                 {
-                    buf[i] = Encoding.UTF8.GetBytes(boundaryStr2.Substring(idx, 1))[0];
+                    buf[i] = Encoding.UTF8.GetBytes(tailBoundaryStr.Substring(idx, 1))[0];
                     idx++;
                 }
 
@@ -738,10 +738,10 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 
                                         //２行目の先頭位置から分割サイズ閾値までメモリに展開する
                                         byte[] _buf = new byte[BUFFER_SIZE_SMALL];
-                                        int _total = 0;
-                                        string _nextStr = String.Empty;
+                                        int _readSize = 0;
+                                        string _prevStr = String.Empty;
                                         string _strBuf = String.Empty.PadRight(BUFFER_SIZE_SMALL);
-                                        int baundaryIdx1 = 0;
+                                        int boundaryIdx = 0;
                                         
                                         string searchByteStr = "--" + boundaryStr + "--";
                                         using (BinaryWriter bw = new BinaryWriter(System.IO.File.OpenWrite(tempFilePathName + "_Attach")))
@@ -750,24 +750,24 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                                             {
                                                 br2.BaseStream.Seek(top, SeekOrigin.Begin);
 
-                                                while ((_total = br2.Read(_buf, 0, BUFFER_SIZE_SMALL)) > 0)
+                                                while ((_readSize = br2.Read(_buf, 0, BUFFER_SIZE_SMALL)) > 0)
                                                 {
                                                     //前回テキスト＋現回テキストにboundary検索
-                                                    _nextStr = _strBuf;
+                                                    _prevStr = _strBuf;
                                                     _strBuf = Encoding.ASCII.GetString(_buf);
-                                                    baundaryIdx1 = (_nextStr + _strBuf).IndexOf(searchByteStr);
+                                                    boundaryIdx = (_prevStr + _strBuf).IndexOf(searchByteStr);
 
                                                     //見つからなかった
-                                                    if (baundaryIdx1 < 0)
+                                                    if (boundaryIdx < 0)
                                                     {
                                                         //見つからなかる場合は、そのままファイルに保存
-                                                        bw.Write(_buf, 0, _total);
+                                                        bw.Write(_buf, 0, _readSize);
                                                     }
                                                     //BAFFER_SIZE_SALLバイト数内にboundaryが存在する
-                                                    else if (baundaryIdx1 < BUFFER_SIZE_SMALL)
+                                                    else if (boundaryIdx < BUFFER_SIZE_SMALL)
                                                     {
                                                         //１行分を送りすぎているので戻す
-                                                        long nextPoint = bw.BaseStream.Position - (BUFFER_SIZE_SMALL - baundaryIdx1);
+                                                        long nextPoint = bw.BaseStream.Position - (BUFFER_SIZE_SMALL - boundaryIdx);
                                                         bw.BaseStream.Seek(nextPoint, SeekOrigin.Begin);
                                                         bw.BaseStream.SetLength(bw.BaseStream.Position);
                                                         if (m_Log != null)
@@ -779,7 +779,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                                                     else
                                                     {
                                                         //内部データが２１４７４８３６４８バイトに満たないときにしか適用できない。
-                                                        bw.Write(_buf, 0, (baundaryIdx1 - BUFFER_SIZE_SMALL));
+                                                        bw.Write(_buf, 0, (boundaryIdx - BUFFER_SIZE_SMALL));
                                                     }
                                                 }
                                             }
