@@ -610,7 +610,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                 {
                     if (br != null)
                     {
-                        ((IDisposable)br).Dispose();
+                        br.Dispose();
                     }
                 }
 
