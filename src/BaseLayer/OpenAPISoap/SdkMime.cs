@@ -276,7 +276,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
         if (r.IsMatch(soapBody))
         {
           string[] lines = soapBody.Replace("\r\n", "\n").Split(new char[] { '\n' });
-          int figure = 0;
+          int parseState = 0;
           bool isBinaryAttach = false;
           DataType kind = DataType.Unknown;
           string data = "";
@@ -285,19 +285,19 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
           foreach (string line in lines)
           {
             linenum++;
-            if (line.IndexOf("--" + boundary) == 0 && figure != 2)
+            if (line.IndexOf("--" + boundary) == 0 && parseState != 2)
             {
-              figure = 1;
+              parseState = 1;
               continue;
             }
-            if (line.Length == 0 && figure == 1)
+            if (line.Length == 0 && parseState == 1)
             {
-              figure = 2;
+              parseState = 2;
               data = "";
               partsnum++;
               continue;
             }
-            if (line.IndexOf("--" + boundary) == 0 && figure == 2)
+            if (line.IndexOf("--" + boundary) == 0 && parseState == 2)
             {
               if (data.Length > 0)
               {
@@ -308,10 +308,10 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
                   case DataType.Attachment:
                     {
                       //Write attachment file
-                      int modBase = 0;
-                      int filenum = 0;
-                      bool placeopen = false;
-                      int startTag = 0;
+                      int attachStart = 0;
+                      int blankLineCount = 0;
+                      bool lastNewline = false;
+                      int boundaryCount = 0;
 
                       string strBuffer = "--" + boundary;
                       byte[] boundaryByte = System.Text.Encoding.UTF8.GetBytes(strBuffer);
@@ -324,7 +324,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
                           {
                             if (w == boundaryByte.Length - 1)
                             {
-                              startTag++;
+                              boundaryCount++;
                               s += boundaryByte.Length;//Change attachment file data position
                             }
                           }
@@ -333,40 +333,40 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
                             break;
                           }
                         }
-                        if (startTag >= 2 && s < soapBodyByte.Length)
+                        if (boundaryCount >= 2 && s < soapBodyByte.Length)
                         {
                           if (soapBodyByte[s] == 13 && s + 1 < soapBodyByte.Length && soapBodyByte[s + 1] == 10)
                           {
-                            if (!placeopen)
+                            if (!lastNewline)
                             {
-                              placeopen = true;
+                              lastNewline = true;
                             }
                             else
                             {
-                              filenum++;
-                              placeopen = false;
+                              blankLineCount++;
+                              lastNewline = false;
                             }
                             s += 1;
                           }
                           else if (soapBodyByte[s] == 10)
                           {
-                            if (!placeopen)
+                            if (!lastNewline)
                             {
-                              placeopen = true;
+                              lastNewline = true;
                             }
                             else
                             {
-                              filenum++;
-                              placeopen = false;
+                              blankLineCount++;
+                              lastNewline = false;
                             }
                           }
                           else
                           {
-                            placeopen = false;
+                            lastNewline = false;
                           }
-                          if (filenum >= 1)
+                          if (blankLineCount >= 1)
                           {
-                            modBase = s + 1;
+                            attachStart = s + 1;
                             break;
                           }
                         }
@@ -374,43 +374,43 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
 
                       byte[] strSearchByte = new byte[BUFFER_SIZE_SMALL];
                       int readSize = 0;
-                      string tempFile1 = tempFilePathName + "_Attach";
-                      string fileChar0 = "";
-                      string fileChar1 = new string(' ', BUFFER_SIZE_SMALL);
+                      string attachFilePath = tempFilePathName + "_Attach";
+                      string prevText = "";
+                      string currentText = new string(' ', BUFFER_SIZE_SMALL);
                       int boundaryPos = 0;
                       string findStr = "--" + boundary + "--";
 
-                      using (BinaryWriter out1 = new BinaryWriter(File.OpenWrite(tempFile1))) {
+                      using (BinaryWriter writer = new BinaryWriter(File.OpenWrite(attachFilePath))) {
                         using (BinaryReader reader = new BinaryReader(File.OpenRead(tempFilePathName)))
                         {
-                          reader.BaseStream.Seek(modBase, SeekOrigin.Begin);
+                          reader.BaseStream.Seek(attachStart, SeekOrigin.Begin);
                           while ((readSize = reader.Read(strSearchByte, 0, BUFFER_SIZE_SMALL)) > 0)
                           {
-                            fileChar0 = fileChar1;
-                            fileChar1 = System.Text.Encoding.ASCII.GetString(strSearchByte);
-                            boundaryPos = (fileChar0 + fileChar1).IndexOf(findStr);
+                            prevText = currentText;
+                            currentText = System.Text.Encoding.ASCII.GetString(strSearchByte);
+                            boundaryPos = (prevText + currentText).IndexOf(findStr);
                             if (boundaryPos < 0)
                             {
-                              out1.Write(strSearchByte, 0, readSize);
+                              writer.Write(strSearchByte, 0, readSize);
                             }
                             else if (boundaryPos < BUFFER_SIZE_SMALL)
                             {
-                              out1.BaseStream.Seek(out1.BaseStream.Position - (BUFFER_SIZE_SMALL - boundaryPos), SeekOrigin.Begin);
-                              out1.BaseStream.SetLength(out1.BaseStream.Position);
+                              writer.BaseStream.Seek(writer.BaseStream.Position - (BUFFER_SIZE_SMALL - boundaryPos), SeekOrigin.Begin);
+                              writer.BaseStream.SetLength(writer.BaseStream.Position);
 
                               if (m_Log != null) { m_Log.Debug(m_IpAddr, "Attach data separation, boundary string was baffer step over. "); }
                             }
                             else
                             {
                               //Such a thing does not occur.
-                              out1.Write(strSearchByte, 0, boundaryPos - BUFFER_SIZE_SMALL);
+                              writer.Write(strSearchByte, 0, boundaryPos - BUFFER_SIZE_SMALL);
                             }
                           }
                         }
                       }
 
                       File.Delete( tempFilePathName );
-                      File.Move(tempFile1, tempFilePathName);
+                      File.Move(attachFilePath, tempFilePathName);
 
                       if (!isBinaryAttach)
                       {
@@ -420,11 +420,11 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
                     break;
                 }
               }
-              figure = 1;
+              parseState = 1;
               kind = DataType.Unknown;
               continue;
             }
-            if (figure == 1)
+            if (parseState == 1)
             {
               switch (partsnum)
               {
@@ -436,10 +436,10 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
                 case 2:
                   {
                     kind = DataType.Attachment;
-                    int transferEncoding = line.ToUpper().IndexOf("CONTENT-TRANSFER-ENCODING");
-                    if (transferEncoding > -1)
+                    int transferEncodingPos = line.ToUpper().IndexOf("CONTENT-TRANSFER-ENCODING");
+                    if (transferEncodingPos > -1)
                     {
-                      if (line.Substring(transferEncoding + 27, 6).ToUpper() == "BINARY")
+                      if (line.Substring(transferEncodingPos + 27, 6).ToUpper() == "BINARY")
                       {
                         isBinaryAttach = true;
                       }
@@ -457,7 +457,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
               }
               continue;
             }
-            if (figure == 2)
+            if (parseState == 2)
             {
               if (kind != DataType.Unknown)
               {
@@ -505,7 +505,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
           return dataStream;
         }
         string[] lines = soapBody.Replace("\r\n", "\n").Split(new char[] { '\n' });
-        int figure = 0;
+        int parseState = 0;
         bool isBinaryAttach = false;
         int caluculateFileSize = 0;
         DataType kind = DataType.Unknown;
@@ -515,19 +515,19 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
         foreach (string line in lines)
         {
           linenum++;
-          if (line.IndexOf("--" + boundary) == 0 && figure != 2)
+          if (line.IndexOf("--" + boundary) == 0 && parseState != 2)
           {
-            figure = 1;
+            parseState = 1;
             continue;
           }
-          if (line.Length == 0 && figure == 1)
+          if (line.Length == 0 && parseState == 1)
           {
-            figure = 2;
+            parseState = 2;
             data = "";
             partsnum++;
             continue;
           }
-          if (line.IndexOf("--" + boundary) == 0 && figure == 2)
+          if (line.IndexOf("--" + boundary) == 0 && parseState == 2)
           {
             if (data.Length > 0)
             {
@@ -538,38 +538,38 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
                 case DataType.Attachment:
                   if (isBinaryAttach)
                   {
-                    int changeBase = 0;
-                    int linenum2 = 2;
+                    int attachStart = 0;
+                    int byteLineNum = 2;
                      for (int s = 0; s < soapBodyByte.Length; s++)
                     {
-                      bool placechk = false;
+                      bool newlineFound = false;
                       if (soapBodyByte[s] == 13 && s + 1 < soapBodyByte.Length && soapBodyByte[s + 1] == 10)
                       {
-                        placechk = true;
+                        newlineFound = true;
                         s += 1;
                       }
                       else if (soapBodyByte[s] == 10)
                       {
-                        placechk = true;
+                        newlineFound = true;
                       }
-                      if (placechk == true)
+                      if (newlineFound == true)
                       {
-                        placechk = false;
-                        linenum2++;
-                        if (linenum == linenum2)
+                        newlineFound = false;
+                        byteLineNum++;
+                        if (linenum == byteLineNum)
                         {
-                          changeBase = s + 1;
+                          attachStart = s + 1;
                           break;
                         }
                       }
                     }
-                    if (caluculateFileSize < 0 || changeBase > soapBodyByte.Length || caluculateFileSize > soapBodyByte.Length - changeBase)
+                    if (caluculateFileSize < 0 || attachStart > soapBodyByte.Length || caluculateFileSize > soapBodyByte.Length - attachStart)
                     {
                       string message = "SdkMime.GetMimeStream() attachment size is out of range.";
                       if (m_Log != null) { m_Log.Fatal(m_IpAddr, message); }
                       throw new SdkException(message);
                     }
-                    dataStream = new MemoryStream(soapBodyByte, changeBase, caluculateFileSize);
+                    dataStream = new MemoryStream(soapBodyByte, attachStart, caluculateFileSize);
                   }
                   else if (line.IndexOf("--" + boundary + "--") == 0)
                   {
@@ -578,11 +578,11 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
                   break;
               }
             }
-            figure = 1;
+            parseState = 1;
             kind = DataType.Unknown;
             continue;
           }
-          if (figure == 1)
+          if (parseState == 1)
           {
             switch (partsnum)
             {
@@ -594,10 +594,10 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
               case 2:
                 {
                   kind = DataType.Attachment;
-                  int transferEncoding = line.ToUpper().IndexOf("CONTENT-TRANSFER-ENCODING");
-                  if (transferEncoding > -1)
+                  int transferEncodingPos = line.ToUpper().IndexOf("CONTENT-TRANSFER-ENCODING");
+                  if (transferEncodingPos > -1)
                   {
-                    if (line.Substring(transferEncoding + 27, 6).ToUpper() == "BINARY")
+                    if (line.Substring(transferEncodingPos + 27, 6).ToUpper() == "BINARY")
                     {
                       isBinaryAttach = true;
                     }
@@ -615,7 +615,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
             }
             continue;
           }
-          if (figure == 2)
+          if (parseState == 2)
           {
             if (kind != DataType.Unknown)
             {
@@ -655,7 +655,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
           return soapApiMsg;
         }
         string[] lines = soapBody.Replace("\r\n", "\n").Split(new char[] { '\n' });
-        int figure = 0;
+        int parseState = 0;
         DataType kind = DataType.Unknown;
         string data = "";
         int partsnum = 1;
@@ -663,29 +663,29 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
         foreach (string line in lines)
         {
           linenum++;
-          if (line.IndexOf("--" + boundary) == 0 && figure != 2)
+          if (line.IndexOf("--" + boundary) == 0 && parseState != 2)
           {
-            figure = 1;
+            parseState = 1;
             continue;
           }
-          if (line.Length == 0 && figure == 1)
+          if (line.Length == 0 && parseState == 1)
           {
-            figure = 2;
+            parseState = 2;
             data = "";
             partsnum++;
             continue;
           }
-          if (line.IndexOf("--" + boundary) == 0 && figure == 2)
+          if (line.IndexOf("--" + boundary) == 0 && parseState == 2)
           {
             if (data.Length > 0 && kind == DataType.XML)
             {
               return data;
             }
-            figure = 1;
+            parseState = 1;
             kind = DataType.Unknown;
             continue;
           }
-          if (figure == 1)
+          if (parseState == 1)
           {
             switch (partsnum)
             {
@@ -702,7 +702,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
             }
             continue;
           }
-          if (figure == 2)
+          if (parseState == 2)
           {
             if (kind != DataType.Unknown)
             {
@@ -741,10 +741,10 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
       string xmlContentId = contentID.Replace("0002@", "0001@");
       try
       {
-        string encodedMessage = this.Encode(stream);
-        string mimeHead = HTTP_BODY_XMLPART_HEADER.Replace(HTTP_HEADER_DUMMY_CONTENTID, xmlContentId);
-        string mimeBody = HTTP_BODY_ATTACHMENTSPART_HEADER.Replace(HTTP_HEADER_DUMMY_CONTENTID, contentID);
-        mime = mimeHead + message + "\r\n\r\n" + mimeBody + encodedMessage + HTTP_BODY_FOOTER;
+        string encodedAttachment = this.Encode(stream);
+        string xmlPartHeader = HTTP_BODY_XMLPART_HEADER.Replace(HTTP_HEADER_DUMMY_CONTENTID, xmlContentId);
+        string attachmentPartHeader = HTTP_BODY_ATTACHMENTSPART_HEADER.Replace(HTTP_HEADER_DUMMY_CONTENTID, contentID);
+        mime = xmlPartHeader + message + "\r\n\r\n" + attachmentPartHeader + encodedAttachment + HTTP_BODY_FOOTER;
       }
       finally
       {
