@@ -313,8 +313,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
                       bool lastNewline = false;
                       int boundaryCount = 0;
 
-                      string strBuffer = "--" + boundary;
-                      byte[] boundaryByte = System.Text.Encoding.UTF8.GetBytes(strBuffer);
+                      byte[] boundaryByte = System.Text.Encoding.UTF8.GetBytes("--" + boundary);
 
                       for (int s = 0; s < soapBodyByte.Length; s++)
                       {
