@@ -114,14 +114,11 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
         /// <returns>ボディ部のXML文字列</returns>
         private string CreateBodyParameter(XmlNode xn, ExVersion openAPIVer, FunctionVersion funcVer)
         {
-            string rt;
-
             try
             {
                 if (xn == null)
                 {
-                    rt = "<?xml version=\"1.0\" encoding=\"utf-8\"?><Body></Body>";
-                    return rt;
+                    return "<?xml version=\"1.0\" encoding=\"utf-8\"?><Body></Body>";
                 }
                 if (openAPIVer == null)
                 {
@@ -200,8 +197,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                     tmp = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + onlyParameter;
                 }
 
-                rt = tmp;
-                return rt;
+                return tmp;
             }
             catch (Exception e)
             {

@@ -70,8 +70,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
         /// <returns>Soapメッセージ(byte型の配列)</returns>
 		public byte[] GetByteSoapMessage()
 		{
-			byte[] strRet = null;
-			
 			try
 			{
 				if (m_XmlEnvelope != null) 
@@ -89,7 +87,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 						return Encoding.UTF8.GetBytes(m_XmlEnvelope.OuterXml);
 					}
 				}
-				return strRet;
+				return null;
 			}
 			catch(Exception excp)
 			{

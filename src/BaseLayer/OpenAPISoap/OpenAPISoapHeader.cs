@@ -170,8 +170,8 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 				{
 					xmlHeaderData = xmlHeaderData + "<me:" + messageName + "Header xmlns:me=\"http://www.dradevio.com/Header/ExtOpenAPI\">";
 				}
-				string str3 = xmlHeaderData + "<ApplicationID xmlns=\"\">" + Convert.ToString(this.m_ApplicationID) + "</ApplicationID><UserName xmlns=\"\">" + SecurityElement.Escape(this.m_UserName) + "</UserName><Password xmlns=\"\">" + SecurityElement.Escape(this.m_Password) + "</Password>";
-				xmlHeaderData = str3 + "<Version xmlns=\"\"><Major>" + Convert.ToString(this.m_OpenAPIVer.Major) + "</Major><Minor>" + Convert.ToString(this.m_OpenAPIVer.Minor) + "</Minor></Version>";
+				xmlHeaderData = xmlHeaderData + "<ApplicationID xmlns=\"\">" + Convert.ToString(this.m_ApplicationID) + "</ApplicationID><UserName xmlns=\"\">" + SecurityElement.Escape(this.m_UserName) + "</UserName><Password xmlns=\"\">" + SecurityElement.Escape(this.m_Password) + "</Password>";
+				xmlHeaderData = xmlHeaderData + "<Version xmlns=\"\"><Major>" + Convert.ToString(this.m_OpenAPIVer.Major) + "</Major><Minor>" + Convert.ToString(this.m_OpenAPIVer.Minor) + "</Minor></Version>";
 				if (this.m_FunctionVersion == null)
 				{
 					xmlHeaderData = xmlHeaderData + "<AppManagementID xmlns=\"\">" + Convert.ToString(this.m_AppManagementID) + "</AppManagementID>";
