@@ -144,7 +144,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                         x = x.FirstChild;
                     }
 
-                    bool b = false;
+                    bool hasXmlns = false;
                     XmlAttributeCollection XAC = x.Attributes;
                     if (XAC != null)
                     {
@@ -155,7 +155,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                             Regex re = new Regex("^xmlns:[^:=>]*");
                             if (n == "xmlns" || re.IsMatch(n))
                             {
-                                b = true;
+                                hasXmlns = true;
                                 if (funcVer == null)
                                 {
                                     XAC.Item(i).Value = "http://www.dradevio.com/service/OpenAPI-" + Convert.ToString(openAPIVer.Major) + "-" + Convert.ToString(openAPIVer.Minor);
@@ -164,7 +164,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                         }
                     }
 
-                    if (!b)
+                    if (!hasXmlns)
                     {
                         XmlAttribute na = x.OwnerDocument.CreateAttribute("xmlns");
                         if (funcVer == null)
