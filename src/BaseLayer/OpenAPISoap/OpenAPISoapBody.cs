@@ -151,7 +151,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                         for (int i = 0; i < XAC.Count; i++)
                         {
                             string n = XAC.Item(i).Name;
-                            string v = XAC.Item(i).Value;
                             Regex re = new Regex("^xmlns:[^:=>]*");
                             if (n == "xmlns" || re.IsMatch(n))
                             {
