@@ -339,7 +339,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 {
                     if (rso.MREvent != null)
                     {
-                        if ((IntPtr)rso.MREvent.Handle != (IntPtr)(-1))
+                        if (rso.MREvent.Handle != (IntPtr)(-1))
                         {
                             rso.MREvent.Set();
                         }
@@ -353,7 +353,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                     return;
                 }
 
-                if ((IntPtr)rso.Socket.Handle == (IntPtr)(-1))
+                if (rso.Socket.Handle == (IntPtr)(-1))
                 {
                     return;
                 }
@@ -364,7 +364,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                     {
                         if (rso.MREvent != null)
                         {
-                            if ((IntPtr)rso.MREvent.Handle != (IntPtr)(-1))
+                            if (rso.MREvent.Handle != (IntPtr)(-1))
                             {
                                 rso.MREvent.Set();
                             }
@@ -626,7 +626,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                     sendStateObject.Timeout = timeout;
                     sendStateObject.ImmediatelyReport = immediatelyReport;
                     
-                    ThreadPool.QueueUserWorkItem(new WaitCallback(SearchThread), (object)sendStateObject);
+                    ThreadPool.QueueUserWorkItem(new WaitCallback(SearchThread), sendStateObject);
 
                     Thread.Sleep(100);
 
@@ -1190,7 +1190,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                             sendStateObject.IPv6_SiteLocal = false;
                         }
 
-                        ThreadPool.QueueUserWorkItem(new WaitCallback(SearchThreadv6), (object)sendStateObject);
+                        ThreadPool.QueueUserWorkItem(new WaitCallback(SearchThreadv6), sendStateObject);
 
                         Thread.Sleep(100);
 
