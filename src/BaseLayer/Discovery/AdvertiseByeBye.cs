@@ -414,9 +414,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 }
                 else
                 {
-                    EndPoint tempRemoteEP = (EndPoint)new IPEndPoint(IPAddress.Any, 0);
+                    EndPoint tempRemoteEP = new IPEndPoint(IPAddress.Any, 0);
                     IPAddress any = IPAddress.Any;
-                    EndPoint localEP = (EndPoint)new IPEndPoint(any, AdvertiseByeBye.MULTICAST_PORT); 
+                    EndPoint localEP = new IPEndPoint(any, AdvertiseByeBye.MULTICAST_PORT); 
                     MulticastOption multicast = new MulticastOption(IPAddress.Parse(MULTICAST_ADDR), any);
                     if (null == localEP)
                     {
