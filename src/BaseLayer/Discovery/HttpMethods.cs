@@ -84,11 +84,11 @@ namespace DRADEVIO
 
                             if (reg.IsMatch(usn) == true)
                             {
-                                usn = reg.Match(usn).Groups["group1"].Value.ToString();
+                                usn = reg.Match(usn).Groups["group1"].Value;
                             }
                             else if (reg2.IsMatch(usn) == true)
                             {
-                                usn = reg2.Match(usn).Groups["group5"].Value.ToString();
+                                usn = reg2.Match(usn).Groups["group5"].Value;
                             }
                             else
                             {
