@@ -182,7 +182,7 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary {
 
             // パディング
             int originalLength = (int)ms.Length;
-            int paddedLength = (int)(b & 0xff) + 1;
+            int paddedLength = (b & 0xff) + 1;
             int newLength = originalLength - paddedLength;
             //他の方法ではうまくいかないのでこの方法でやる
             ms.SetLength(newLength);
