@@ -224,7 +224,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                             }
                             catch (SocketException se)
                             {
-                                if (10040 != se.ErrorCode && null != m_Log)
+                                if ((int)SocketError.MessageSize != se.ErrorCode && null != m_Log)
                                 {
                                     m_Log.Operational(m_HostIpAddr, null, se);
                                 }

@@ -420,7 +420,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 }
                 catch (SocketException se)
                 {
-                    if (se.ErrorCode != 10040)
+                    if (se.ErrorCode != (int)SocketError.MessageSize)
                     {
                         if (m_Log != null)
                         {
