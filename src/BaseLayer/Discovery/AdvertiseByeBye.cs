@@ -163,9 +163,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                                                 if (null != AdvertiseCallback && NTS.StartsWith(ADVERTISE_NTS))
                                                 {
                                                     //★DeviceNetDescription check
-                                                    foreach (RecieveList empRcv in m_AdvertiseList)
+                                                    foreach (RecieveList entry in m_AdvertiseList)
                                                     {
-                                                        if(empRcv.deviceInfo.IPAddress == dev.IPAddress)
+                                                        if(entry.deviceInfo.IPAddress == dev.IPAddress)
                                                         {
                                                             if (null != so.MREvent)
                                                             {
@@ -192,9 +192,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                                                 if (null != ByeByeCallback && NTS.StartsWith(BYEBYE_NTS))
                                                 {
                                                     //★DeviceNetDescription check
-                                                    foreach (RecieveList empRcv in m_ByeByeList)
+                                                    foreach (RecieveList entry in m_ByeByeList)
                                                     {
-                                                        if (empRcv.deviceInfo.MacAddress == dev.MacAddress)
+                                                        if (entry.deviceInfo.MacAddress == dev.MacAddress)
                                                         {
                                                             if (null != so.MREvent)
                                                             {
@@ -326,7 +326,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                     m_Log.Trace(m_HostIpAddr, "-> protected virtual void OnRecieveListCheckEvent(object sender, System.Timers.ElapsedEventArgs e)");
                 }
 
-                int cntTem;
+                int countBefore;
                 int checkTime = 0;
 
                 //advertize
@@ -334,7 +334,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 {
                     do
                     {
-                        cntTem = m_AdvertiseList.Count;
+                        countBefore = m_AdvertiseList.Count;
                         foreach (RecieveList rcv in m_AdvertiseList)
                         {
                             checkTime = (int)DateTime.Now.Subtract(rcv.dt).TotalMilliseconds;
@@ -350,7 +350,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                                 break;
                             }
                         }
-                    } while (cntTem != m_AdvertiseList.Count);
+                    } while (countBefore != m_AdvertiseList.Count);
                 }
                 //---------
                 //byebye
@@ -358,7 +358,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 {
                     do
                     {
-                        cntTem = m_ByeByeList.Count;
+                        countBefore = m_ByeByeList.Count;
                         foreach (RecieveList rcv in m_ByeByeList)
                         {
                             checkTime = (int)DateTime.Now.Subtract(rcv.dt).TotalMilliseconds;
@@ -374,7 +374,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                                 break;
                             }
                         }
-                    } while (cntTem != m_ByeByeList.Count);
+                    } while (countBefore != m_ByeByeList.Count);
                 }
             }
             catch (Exception ex)

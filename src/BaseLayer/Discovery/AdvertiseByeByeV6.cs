@@ -53,13 +53,13 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 			{
 				objIPAddress = IPAddress.Parse( objIPString );
 			}
-			catch(System.FormatException empException )
+			catch(System.FormatException ex )
 			{
 				if( null != m_Log )
 				{
-					 m_Log.Fatal( m_HostIpAddr, "AdvertiseByeByeV6 IPv6Normalize Exception", empException );
+					 m_Log.Fatal( m_HostIpAddr, "AdvertiseByeByeV6 IPv6Normalize Exception", ex );
 				}
-				throw new SdkException( "AdvertiseByeByeV6 IPv6Normalize Exception", empException );
+				throw new SdkException( "AdvertiseByeByeV6 IPv6Normalize Exception", ex );
 			}
 
             return objIPAddress;

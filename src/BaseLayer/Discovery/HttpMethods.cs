@@ -25,12 +25,12 @@ namespace DRADEVIO
                         {
                             string valueString = null;
                             //HTTPｍｓｇのヘッダをCRLFで分割
-                            foreach (string tmp in msg.Split(new char[] { '\r', '\n' }))
+                            foreach (string line in msg.Split(new char[] { '\r', '\n' }))
                             {
                                 //該当タグから開始であれば抜ける
-                                if (tmp.StartsWith(tag + ":"))
+                                if (line.StartsWith(tag + ":"))
                                 {
-                                    valueString = tmp;
+                                    valueString = line;
                                     break;
                                 }
                             }
@@ -58,11 +58,11 @@ namespace DRADEVIO
                             //OpenAPIおよびポート番号をトリム
                             ip = ip.Replace("OpenAPI", "").Replace("DeviceDescription", "").Replace("/", "");
 
-                            int port = ip.IndexOf(":");
+                            int colonIndex = ip.IndexOf(":");
 
-                            if (port > 0)
+                            if (colonIndex > 0)
                             {
-                                ip = ip.Remove(port, ip.Length - port);
+                                ip = ip.Remove(colonIndex, ip.Length - colonIndex);
                             }
                             return ip.Trim();
                         }
@@ -106,14 +106,14 @@ namespace DRADEVIO
                         }
 
                         //MacAddressに加工
-                        string master = null;
+                        string macAddress = null;
                         string c = null;
                         for (int i = 0; i < 12; i += 2)
                         {
                             c = usn.Substring(i, 2);
-                            master = master + c + ".";
+                            macAddress = macAddress + c + ".";
                         }
-                        return master.TrimEnd(new char[] { '.' });
+                        return macAddress.TrimEnd(new char[] { '.' });
                     }
                 }
             }
