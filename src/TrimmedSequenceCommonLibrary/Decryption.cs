@@ -91,7 +91,7 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary {
             return GetAesStream(inputStream, aesKey, aesIV, false);
 	    }
 
-        private Stream GetAesStream(Stream inputStream, byte[] aesKey, byte[] aesIV, bool mode)
+        private Stream GetAesStream(Stream inputStream, byte[] aesKey, byte[] aesIV, bool encrypt)
         {
             if (aesKey == null || aesKey.Length < Decryption.AESKEY_LENGTH)
             {
@@ -103,7 +103,7 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary {
             }
 
             ICryptoTransform trans;
-            CryptoStreamMode cypto;
+            CryptoStreamMode streamMode;
 
             Rijndael rijndaelObj = Rijndael.Create();
 
@@ -112,24 +112,24 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary {
             rijndaelObj.Mode = CipherMode.CBC;
             rijndaelObj.Padding = PaddingMode.None;
 
-            if (mode)
+            if (encrypt)
             {
                 trans = rijndaelObj.CreateEncryptor(aesKey, aesIV);
-                cypto = CryptoStreamMode.Read;
+                streamMode = CryptoStreamMode.Read;
             }
             else
             {
                 trans = rijndaelObj.CreateDecryptor(aesKey, aesIV);
-                cypto = CryptoStreamMode.Read;
+                streamMode = CryptoStreamMode.Read;
             }
 
-            if (mode)
+            if (encrypt)
             {
-                return new CryptoStream(AddKmPadding(inputStream), trans, cypto);
+                return new CryptoStream(AddKmPadding(inputStream), trans, streamMode);
             }
             else
             {
-                Stream cryptStream = new CryptoStream(inputStream, trans, cypto);
+                Stream cryptStream = new CryptoStream(inputStream, trans, streamMode);
                 Stream output = RemoveKmPadding(cryptStream);
                 cryptStream.Close();
                 return output;
