@@ -44,12 +44,12 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 		/// </remarks>
 		private char a2c(char c)
 		{
-			char strchar = (char)(c - '0');
+			char value = (char)(c - '0');
 			if (c > '@')
-				strchar = (char)(c - 'A' + 10);
+				value = (char)(c - 'A' + 10);
 			if (c > '`')
-				strchar = (char)(c - 'a' + 10);
-			return strchar;
+				value = (char)(c - 'a' + 10);
+			return value;
 		}
  
 		/// <summary>
@@ -75,8 +75,8 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 				{
 					char c1 = a2c(keyArray[i * 2]);
 					char c2 = a2c(keyArray[i * 2 + 1]);
-					char ctemp = (char)(c1 * 16 + c2);
-					list.Add((byte)ctemp);
+					char byteValue = (char)(c1 * 16 + c2);
+					list.Add((byte)byteValue);
 				}
 			}
 
