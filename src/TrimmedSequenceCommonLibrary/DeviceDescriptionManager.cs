@@ -45,9 +45,9 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 			}
 			catch (Exception e)
 			{
-				DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryException e2 = DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryExceptionHelper.GetSDKLibraryException(e);
-				SDKTrace.Fatal(e2.Message, m_MFPLogInfo);
-				throw e2;
+				DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryException libraryException = DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryExceptionHelper.GetSDKLibraryException(e);
+				SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
+				throw libraryException;
 			}
 		}
 		#endregion
@@ -74,9 +74,9 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 			// 引数チェック
 			if (deviceDescriptionSetting == null)
 			{
-				SDKLibraryArgumentNullException e2 = new SDKLibraryArgumentNullException("deviceDescriptionSetting");
-				SDKTrace.Trace(e2.Message, m_MFPLogInfo);
-				throw e2;
+				SDKLibraryArgumentNullException argumentNullException = new SDKLibraryArgumentNullException("deviceDescriptionSetting");
+				SDKTrace.Trace(argumentNullException.Message, m_MFPLogInfo);
+				throw argumentNullException;
 			}
 
 			// ログ
@@ -99,9 +99,9 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 			}
 			catch (Exception e)
 			{
-				DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryException e2 = DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryExceptionHelper.GetSDKLibraryException(e);
-				SDKTrace.Fatal(e2.Message, m_MFPLogInfo);
-				throw e2;
+				DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryException libraryException = DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryExceptionHelper.GetSDKLibraryException(e);
+				SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
+				throw libraryException;
 			}
 		}
 
@@ -125,9 +125,9 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 			// 引数チェック
 			if (deviceDescriptionSetting == null)
 			{
-				SDKLibraryArgumentNullException e2 = new SDKLibraryArgumentNullException("deviceDescriptionSetting");
-				SDKTrace.Trace(e2.Message, m_MFPLogInfo);
-				throw e2;
+				SDKLibraryArgumentNullException argumentNullException = new SDKLibraryArgumentNullException("deviceDescriptionSetting");
+				SDKTrace.Trace(argumentNullException.Message, m_MFPLogInfo);
+				throw argumentNullException;
 			}
 
 			// ログ
@@ -150,9 +150,9 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 			}
 			catch (Exception e)
 			{
-				DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryException e2 = DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryExceptionHelper.GetSDKLibraryException(e);
-				SDKTrace.Fatal(e2.Message, m_MFPLogInfo);
-				throw e2;
+				DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryException libraryException = DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryExceptionHelper.GetSDKLibraryException(e);
+				SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
+				throw libraryException;
 			}
 		}
 		#endregion
@@ -204,9 +204,9 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 			}
 			catch (Exception e)
 			{
-				DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryException e2 = DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryExceptionHelper.GetSDKLibraryException(e);
-				SDKTrace.Fatal(e2.Message, m_MFPLogInfo);
-				throw e2;
+				DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryException libraryException = DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryExceptionHelper.GetSDKLibraryException(e);
+				SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
+				throw libraryException;
 			}
 
 		}

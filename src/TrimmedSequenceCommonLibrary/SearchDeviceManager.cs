@@ -44,9 +44,9 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
             }
             catch (Exception ex)
             {
-                SDKLibraryException stransferLibraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
-                SDKTrace.Fatal(stransferLibraryException.Message, m_MFPLogInfo);
-                throw stransferLibraryException;
+                SDKLibraryException libraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
+                SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
+                throw libraryException;
             }
         }
 
@@ -82,9 +82,9 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
             }
             catch (Exception ex)
             {
-                SDKLibraryException stransferLibraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
-                SDKTrace.Fatal(stransferLibraryException.Message, m_MFPLogInfo);
-                throw stransferLibraryException;
+                SDKLibraryException libraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
+                SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
+                throw libraryException;
             }
         }
 
@@ -104,9 +104,9 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
             }
             catch (Exception ex)
             {
-                SDKLibraryException stransferLibraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
-                SDKTrace.Fatal(stransferLibraryException.Message, m_MFPLogInfo);
-                throw stransferLibraryException;
+                SDKLibraryException libraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
+                SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
+                throw libraryException;
             }
         }
 
@@ -170,9 +170,9 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
             }
             catch (Exception ex)
             {
-                SDKLibraryException stransferLibraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
-                SDKTrace.Fatal(stransferLibraryException.Message, m_MFPLogInfo);
-                throw stransferLibraryException;
+                SDKLibraryException libraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
+                SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
+                throw libraryException;
             }
         }
 
@@ -186,9 +186,9 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
             SDKTrace.Trace("Call " + MethodBase.GetCurrentMethod().Name + " Method", m_MFPLogInfo);
             if (searchDeviceSetting == null)
             {
-                SDKLibraryArgumentNullException schwArgumentNullException = new SDKLibraryArgumentNullException("searchDeviceSetting");
-                SDKTrace.Trace(schwArgumentNullException.Message, m_MFPLogInfo);
-                throw schwArgumentNullException;
+                SDKLibraryArgumentNullException argumentNullException = new SDKLibraryArgumentNullException("searchDeviceSetting");
+                SDKTrace.Trace(argumentNullException.Message, m_MFPLogInfo);
+                throw argumentNullException;
             }
             SDKTrace.Trace(searchDeviceSetting.XmlSerialize(), m_MFPLogInfo);
             try
@@ -199,9 +199,9 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
             }
             catch (Exception ex)
             {
-                SDKLibraryException stransferLibraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
-                SDKTrace.Fatal(stransferLibraryException.Message, m_MFPLogInfo);
-                throw stransferLibraryException;
+                SDKLibraryException libraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
+                SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
+                throw libraryException;
             }
         }
         #endregion constructor
