@@ -6,7 +6,7 @@ using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF;
 using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.ResultStatusNS;
 using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.DeviceDescriptionSettingNS;
 using DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.DeviceDescriptionNS;
-using DeviceDescriptionRealm = DRADEVIO.OpenAPISDK.BaseLayer.Discovery.DeviceDescription;
+using DiscoveryDeviceDescription = DRADEVIO.OpenAPISDK.BaseLayer.Discovery.DeviceDescription;
 using SDKLibraryInvalidOperationException = DRADEVIO.OpenAPISDK.CommonLibrary.SDKLibraryInvalidOperationException;
 using System.Net;
 using System.Net.Sockets;
@@ -38,8 +38,8 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
             if (deviceDescriptionSetting.ProxySetting != null && deviceDescriptionSetting.ProxySetting.Enable)
                 proxy = deviceDescriptionSetting.ProxySetting.ProxyAddress;
 
-            XmlDocument value = DeviceDescriptionRealm.GetDeviceCapabilityByHttp(proxy, urlString, 3000, DeviceDescriptionRealm.DEFAULT_USERAGENT);
-            if (value != null)
+            XmlDocument document = DiscoveryDeviceDescription.GetDeviceCapabilityByHttp(proxy, urlString, 3000, DiscoveryDeviceDescription.DEFAULT_USERAGENT);
+            if (document != null)
             {
                 try
                 {
@@ -48,17 +48,17 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
                     // Added the following formatting for EWS compatibility.
                     // Eg: To support OpenAPI 2.x, the response messages must have root element( Ex. Response:<root><DeviceDescription>....</DeviceDescription></root>)
                     // The root element starting tag can only be a text string named "root"
-                    XmlElement element = value.DocumentElement;
+                    XmlElement element = document.DocumentElement;
                     if (!element.Name.Equals("root"))
                     {
-                        XmlElement newElement = value.CreateElement("root");
+                        XmlElement newElement = document.CreateElement("root");
                         newElement.AppendChild(element);
-                        value.AppendChild(newElement);
+                        document.AppendChild(newElement);
                     }
                     // end of formatting
 
 
-                    deviceDescription = deviceDesc.XmlDeserialize(value.OuterXml);
+                    deviceDescription = deviceDesc.XmlDeserialize(document.OuterXml);
                     returnValue.ResultStatusInfo = "1";
                 }
                 catch
@@ -98,7 +98,7 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
             if (deviceDescriptionSetting.ProxySetting != null && deviceDescriptionSetting.ProxySetting.Enable)
                 proxy = deviceDescriptionSetting.ProxySetting.ProxyAddress;
 
-            xmlDocument = DeviceDescriptionRealm.GetDeviceCapabilityByHttp(proxy, urlString, 3000, DeviceDescriptionRealm.DEFAULT_USERAGENT);
+            xmlDocument = DiscoveryDeviceDescription.GetDeviceCapabilityByHttp(proxy, urlString, 3000, DiscoveryDeviceDescription.DEFAULT_USERAGENT);
 
             if (xmlDocument == null)
             {
