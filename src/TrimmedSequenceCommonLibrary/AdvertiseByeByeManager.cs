@@ -141,8 +141,7 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 
       if (this.EventByeBye == null)
       {
-        String tmpLog = "The response processing is not registered. ";
-        SDKTrace.Trace(tmpLog, m_MFPLogInfo);
+        SDKTrace.Trace("The response processing is not registered. ", m_MFPLogInfo);
         return;
       }
       else if ((e != null) && (e.SearchDeviceInfo != null))
