@@ -33,10 +33,10 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
       }
       catch (Exception ex)
       {
-        SDKLibraryException le = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
-        SDKTrace.Fatal(le.Message, m_MFPLogInfo);
+        SDKLibraryException libraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
+        SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
         
-        throw le;
+        throw libraryException;
       }
     }
 
@@ -82,10 +82,10 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
       }
       catch (Exception ex)
       {
-        SDKLibraryException le = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
-        SDKTrace.Fatal(le.Message, m_MFPLogInfo);
+        SDKLibraryException libraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
+        SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
 
-        throw le;
+        throw libraryException;
       }
     }
 
@@ -180,10 +180,10 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
       }
       catch (Exception ex)
       {
-        SDKLibraryException le = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
-        SDKTrace.Fatal(le.Message, m_MFPLogInfo);
+        SDKLibraryException libraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
+        SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
 
-        throw le;
+        throw libraryException;
       }
     }
 
@@ -197,10 +197,10 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
       }
       catch (Exception ex)
       {
-        SDKLibraryException le = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
-        SDKTrace.Fatal(le.Message, m_MFPLogInfo);
+        SDKLibraryException libraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
+        SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
 
-        throw le;
+        throw libraryException;
       }
     }
 

@@ -104,34 +104,34 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 
 			if (inputData == null)
 			{
-				SDKLibraryArgumentNullException pex = new SDKLibraryArgumentNullException("inputData");
-				SDKTrace.Trace(pex.Message, m_MFPLogInfo);
+				SDKLibraryArgumentNullException argumentNullException = new SDKLibraryArgumentNullException("inputData");
+				SDKTrace.Trace(argumentNullException.Message, m_MFPLogInfo);
 
-				throw pex;
+				throw argumentNullException;
 			}
 
 			if (inputData.FileStream == null)
 			{
-				SDKLibraryArgumentNullException pex = new SDKLibraryArgumentNullException("inputData.FileStream");
-				SDKTrace.Trace(pex.Message, m_MFPLogInfo);
+				SDKLibraryArgumentNullException argumentNullException = new SDKLibraryArgumentNullException("inputData.FileStream");
+				SDKTrace.Trace(argumentNullException.Message, m_MFPLogInfo);
 
-				throw pex;
+				throw argumentNullException;
 			}
 
 			if (inputData.Key == null)
 			{
-				SDKLibraryArgumentNullException pex = new SDKLibraryArgumentNullException("inputData.Key");
-				SDKTrace.Trace(pex.Message, m_MFPLogInfo);
+				SDKLibraryArgumentNullException argumentNullException = new SDKLibraryArgumentNullException("inputData.Key");
+				SDKTrace.Trace(argumentNullException.Message, m_MFPLogInfo);
 
-				throw pex;
+				throw argumentNullException;
 			}
 
 			if (inputData.IV == null)
 			{
-				SDKLibraryArgumentNullException pex = new SDKLibraryArgumentNullException("inputData.IV");
-				SDKTrace.Trace(pex.Message, m_MFPLogInfo);
+				SDKLibraryArgumentNullException argumentNullException = new SDKLibraryArgumentNullException("inputData.IV");
+				SDKTrace.Trace(argumentNullException.Message, m_MFPLogInfo);
 
-				throw pex;
+				throw argumentNullException;
 			}
 
 			//パラメータをトレースログに記録（鍵とIVは記録しない）
@@ -157,11 +157,11 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 			}
 			catch(Exception ex)
 			{
-				SDKLibraryException thex = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
+				SDKLibraryException libraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
 
 				//SDKトレースログ
-				SDKTrace.Fatal(thex.Message, m_MFPLogInfo);
-				throw thex;
+				SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
+				throw libraryException;
 			}
 		}
 
@@ -213,11 +213,11 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
 			}
 			catch (Exception ex)
 			{
-				SDKLibraryException thex = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
+				SDKLibraryException libraryException = SDKLibraryExceptionHelper.GetSDKLibraryException(ex);
 
 				//SDKトレースログ
-				SDKTrace.Fatal(thex.Message, m_MFPLogInfo);
-				throw thex;
+				SDKTrace.Fatal(libraryException.Message, m_MFPLogInfo);
+				throw libraryException;
 			}
 		}
 	}
