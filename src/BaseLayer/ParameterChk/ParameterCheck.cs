@@ -256,21 +256,21 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                 xdd.Load(path);
 
                 XmlNode xn = xdd.FirstChild;
-                XmlNode ParentNode;
+                XmlNode nextNode;
                 while(true)
                 {
-                    ParentNode = this.GetNextXmlNode(xn);
-                    if (ParentNode == null) return -1;
-                    if (ParentNode.LocalName == "schema")
+                    nextNode = this.GetNextXmlNode(xn);
+                    if (nextNode == null) return -1;
+                    if (nextNode.LocalName == "schema")
                     {
                         //バージョン番号が違う
-                        if (this.GetOneAttribute(ParentNode).IndexOf(System.Convert.ToString(ver.Major) + "-" + System.Convert.ToString(ver.Minor)) < 0)
+                        if (this.GetOneAttribute(nextNode).IndexOf(System.Convert.ToString(ver.Major) + "-" + System.Convert.ToString(ver.Minor)) < 0)
                         {
                             return 0;
                         }
                         break;
                     }
-                    xn = ParentNode;
+                    xn = nextNode;
                 }
                 //リクエストデータの読み込み-----------------------------------------
                 xn = param.FirstChild;
@@ -457,7 +457,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
         {
             try
             {
-                ParameterError pe1 = new ParameterError();
+                ParameterError peMerged = new ParameterError();
 
                 foreach (MsgParameter mp in arLst)
                 {
@@ -470,12 +470,12 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                     }
 
                     // peLstのエラー情報をParameterErrorにマージ
-                    if (!this.MargeParameterError(peLst, ref pe1))
+                    if (!this.MargeParameterError(peLst, ref peMerged))
                     {
                         return null;
                     }
                 }
-                return pe1;
+                return peMerged;
             }
             catch (System.Exception ex)
             {
@@ -617,11 +617,11 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
 
                     // 出来た要素名から一つ上の要素名を探してリストに格納
                     // うち重複を認めない
-                    string test = mp.StrMember.Substring(0, mp.StrMember.LastIndexOf('/'));
+                    string strParent = mp.StrMember.Substring(0, mp.StrMember.LastIndexOf('/'));
                     bool bDuplication = false;
                     foreach (string str in alRecivedLst)
                     {
-                        if (str == test)
+                        if (str == strParent)
                         {
                             bDuplication = true;
                             break;
@@ -629,19 +629,19 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                     }
                     if (!bDuplication)
                     {
-                        alRecivedLst.Add(test);
+                        alRecivedLst.Add(strParent);
 
                         // 一つ上も検索。さらに一つ上がなければ上と同じ値になる
-                        if (0 <= test.LastIndexOf('/'))
+                        if (0 <= strParent.LastIndexOf('/'))
                         {
-                            test = test.Substring(0, test.LastIndexOf('/'));
+                            strParent = strParent.Substring(0, strParent.LastIndexOf('/'));
                             bDuplication = false;
                             if (0 < alRecivedLst.Count)
                             {
                                 for (int i = alRecivedLst.Count - 1; 0 <= i; i--)
                                 {
                                     string b = (string)alRecivedLst[i];
-                                    if (b == test)
+                                    if (b == strParent)
                                     {
                                         bDuplication = true;
                                         break;
@@ -649,7 +649,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                                 }
                                 if (!bDuplication)
                                 {
-                                    alRecivedLst.Add(test);
+                                    alRecivedLst.Add(strParent);
                                     bDuplication = false;
                                 }
                             }
@@ -680,13 +680,13 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                 foreach (WsdlParameter wp in arWsdlLst)
                 {
                     // 最後の「*」の位置
-                    int key = wp.StrMember.LastIndexOf('*');
+                    int nAbbrIndex = wp.StrMember.LastIndexOf('*');
 
                     // 「*」を含む場合
-                    if (0 <= key)
+                    if (0 <= nAbbrIndex)
                     {
                         // 子供要素を除外
-                        if (key < wp.StrMember.LastIndexOf('/') && key - 1 != wp.StrMember.LastIndexOf('/'))
+                        if (nAbbrIndex < wp.StrMember.LastIndexOf('/') && nAbbrIndex - 1 != wp.StrMember.LastIndexOf('/'))
                         {
                             string strAbbr = wp.StrMember.Substring(0, wp.StrMember.LastIndexOf('/'));
                             foreach (string strRe in alRecivedLst)
@@ -714,7 +714,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                 foreach (string arMsg in alArrayLst)
                 {
                     //必須要素(添字なし)を展開　群数分
-                    string[] strMsgMems;
+                    string[] strAbbrMems;
 
                     string[] strMsgSpl = arMsg.Split('/');
                     string curr = arMsg.Substring(0, arMsg.LastIndexOf(":"));
@@ -725,16 +725,16 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                     for (int j = 0; j < alRequiredLst.Count; j++)
                     {
                         // 比較対象の要素名
-                        string strRecivedLst = (string)alRequiredLst[j];
+                        string strRequired = (string)alRequiredLst[j];
 
                         // 比較対象の要素名パスを分解
-                        strMsgMems = ((string)alAbbrtestList[j]).Split('/');
+                        strAbbrMems = ((string)alAbbrtestList[j]).Split('/');
 
                         //比較対象の要素名の差分分
-                        for (int index = strMsgSpl.Length; index < strMsgMems.Length; index++)
+                        for (int index = strMsgSpl.Length; index < strAbbrMems.Length; index++)
                         {
                             // 「*」があれば対象外
-                            if (0 <= strMsgMems[index].IndexOf("*"))
+                            if (0 <= strAbbrMems[index].IndexOf("*"))
                             {
                                 isThrough = false;
                                 break;
@@ -745,12 +745,12 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                         {
                             break;
                         }
-                        if (0 <= strRecivedLst.IndexOf(curr))
+                        if (0 <= strRequired.IndexOf(curr))
                         {
                             string strWhere = arMsg;
-                            if (curr.Length < strRecivedLst.LastIndexOf("/"))
+                            if (curr.Length < strRequired.LastIndexOf("/"))
                             {
-                                strWhere += strRecivedLst.Substring(strRecivedLst.LastIndexOf("/"), strRecivedLst.Length - strRecivedLst.LastIndexOf("/"));
+                                strWhere += strRequired.Substring(strRequired.LastIndexOf("/"), strRequired.Length - strRequired.LastIndexOf("/"));
                             }
 
                             if (0 <= alNotArrLstTmp.Count - 1)
@@ -772,9 +772,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                 foreach (string strMsgLstTmp in alNotArrLstTmp)
                 {
                     bool isDuplication = false;
-                    foreach (string strRecivedLst in alRequiredLst)
+                    foreach (string strRequired in alRequiredLst)
                     {
-                        if (strMsgLstTmp == strRecivedLst)
+                        if (strMsgLstTmp == strRequired)
                         {
                             isDuplication = true;
                         }
@@ -796,17 +796,17 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
         /// <summary>
         /// 引数の値がList内に格納されているかどうか検査する
         /// </summary>
-        /// <param name="mp">Message要素</param>
-        /// <param name="wpLst">ValueLst</param>
+        /// <param name="strValue">Message要素</param>
+        /// <param name="arEnumBoolLst">ValueLst</param>
         /// <returns>true:対象のEnumBool false:対象でないEnumBool</returns>
-        private bool EnumBoolCheck(string mp, ArrayList wpLst)
+        private bool EnumBoolCheck(string strValue, ArrayList arEnumBoolLst)
         {
             try
             {
-                foreach (string str in wpLst)
+                foreach (string str in arEnumBoolLst)
                 {
                     //一致する値が見つかったとき
-                    if (str == mp)
+                    if (str == strValue)
                     {
                         return true;
                     }
@@ -1360,14 +1360,14 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                     // XRouterの要素を検索
                     do
                     {
-                        WsdlParameter wsdlLst = (WsdlParameter)arWsdlLst[nTempCurCnt];
+                        WsdlParameter wp = (WsdlParameter)arWsdlLst[nTempCurCnt];
 
-                        if (("Type" + this.RemoveArrayStr(mp.StrMember)) == this.RemoveArrayStr(this.RemoveAbbrStr(wsdlLst.StrMember)))
+                        if (("Type" + this.RemoveArrayStr(mp.StrMember)) == this.RemoveArrayStr(this.RemoveAbbrStr(wp.StrMember)))
                         {
                             bExist = true;
                             // XRouterの要素と検査
                             ErrorCodeList ecl = ErrorCodeList.DataVersionError;
-                            if (!this.Compare(mp, wsdlLst, ref ecl))
+                            if (!this.Compare(mp, wp, ref ecl))
                             {
                                 mp.ErrorCode = ecl;
                                 alChkErrorLst.Add(mp);
@@ -1395,14 +1395,14 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
 
                 ArrayList alTmpStrMember = new ArrayList(alRequiredLst);
 
-                foreach (MsgParameter arTmpLst in alChkErrorLst)
+                foreach (MsgParameter mpErr in alChkErrorLst)
                 {
-                    alTmpStrMember.Add(arTmpLst.StrMember);
+                    alTmpStrMember.Add(mpErr.StrMember);
                 }
 
-                foreach (string reqiredLst in alRequiredLst)
+                foreach (string strRequired in alRequiredLst)
                 {
-                    alChkErrorLst.Add(new MsgParameter(reqiredLst, ErrorCodeList.NonXmlElement));
+                    alChkErrorLst.Add(new MsgParameter(strRequired, ErrorCodeList.NonXmlElement));
                 }
 
                 alTmpStrMember.Sort();
@@ -1787,33 +1787,33 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
         }
 
         /// <summary>
-        /// peLstにあるエラー情報をpe2にマージする
+        /// peLstにあるエラー情報をpeMergedにマージする
         /// </summary>
         /// <param name="peLst">ParameterError</param>
-        /// <param name="pe2">マージ先のParameterError</param>
+        /// <param name="peMerged">マージ先のParameterError</param>
         /// <returns>true:正常</returns>
-        private bool MargeParameterError(ArrayList peLst, ref ParameterError pe2)
+        private bool MargeParameterError(ArrayList peLst, ref ParameterError peMerged)
         {
             try
             {
-                if (pe2.ElementName == null)
+                if (peMerged.ElementName == null)
                 {
-                    pe2 = (ParameterError)peLst[0];
+                    peMerged = (ParameterError)peLst[0];
                     return true;
                 }
 
                 ParameterError peCur = new ParameterError();
-                ParameterError wkP = pe2;
+                ParameterError wkP = peMerged;
                 ParameterError wkPe = null;
 
-                int index1 = 0;
+                int peIndex = 0;
                 for (int i = wkP.ParameterErrorLst.Count - 1; 0 <= i; )
                 {
-                    ParameterError ParEr = (ParameterError)wkP.ParameterErrorLst[i];
+                    ParameterError peChild = (ParameterError)wkP.ParameterErrorLst[i];
                     for (int j = 0; j < peLst.Count; j++)
                     {
                         // 登録用
-                        wkPe = (ParameterError)peLst[index1];
+                        wkPe = (ParameterError)peLst[peIndex];
 
                         if (wkPe.ElementName == wkP.ElementName)
                         {
@@ -1824,12 +1824,12 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                             }
 
                             peCur = wkP;
-                            wkP = ParEr;
-                            index1++;
+                            wkP = peChild;
+                            peIndex++;
 
                             if (wkP.ParameterErrorLst == null)
                             {
-                                peCur.ParameterErrorLst.Add(peLst[index1]);
+                                peCur.ParameterErrorLst.Add(peLst[peIndex]);
                                 return true;
                             }
                            
@@ -1840,13 +1840,13 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                         {
                             if (wkP.ParameterErrorLst != null)
                             {
-                                peCur.ParameterErrorLst.Add(peLst[index1]);
+                                peCur.ParameterErrorLst.Add(peLst[peIndex]);
                                 return true;
                             }
                             else
                             {
                                 peCur.ParameterErrorLst = new ArrayList();
-                                peCur.ParameterErrorLst.Add(peLst[index1]);
+                                peCur.ParameterErrorLst.Add(peLst[peIndex]);
                                 return true;
 
                             }
@@ -2056,9 +2056,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
             try
             {
                 // 既に通った要素だったら終了
-                foreach (WsdlParameter strStand in wsdlParaLst)
+                foreach (WsdlParameter wp in wsdlParaLst)
                 {
-                    if (strStand.StrMember == strMember)
+                    if (wp.StrMember == strMember)
                     {
                         return null;
                     }
@@ -2343,21 +2343,21 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
         /// <summary>
         /// 文字列チェック
         /// </summary>
-        /// <param name="mp">Message要素</param>
-        /// <param name="wp">WSDLPattern</param>
+        /// <param name="strValue">Message要素</param>
+        /// <param name="strPattern">WSDLPattern</param>
         /// <returns>
         /// true 正規表現に則っている
         /// false 正規表現と違う
         /// </returns>
-        private bool StringCheck(string mp, string wp)
+        private bool StringCheck(string strValue, string strPattern)
         {
             try
             {
-                if (wp == null)
+                if (strPattern == null)
                 {
                     return true;
                 }
-                return Regex.Match(mp, ("^" + wp + "$")).Success;
+                return Regex.Match(strValue, ("^" + strPattern + "$")).Success;
             }
             catch (System.Exception ex)
             {
@@ -2369,7 +2369,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
         /// <summary>
         /// 文字数上下限・固定長サイズ検査
         /// </summary>
-        /// <param name="mp">文字数</param>
+        /// <param name="nLength">文字数</param>
         /// <param name="min">最小値</param>
         /// <param name="max">最大値</param>
         /// <param name="fix">固定長</param>
@@ -2377,14 +2377,14 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
         /// true 指定内
         /// false 指定外
         /// </returns>
-        private bool StrMinMaxCheck(long mp, string min, string max, long fix)
+        private bool StrMinMaxCheck(long nLength, string min, string max, long fix)
         {
             try
             {
                 if (fix != 0)
                 {
                     //異常
-                    if (mp != fix)
+                    if (nLength != fix)
                     {
                         return false;
                     }
@@ -2402,11 +2402,11 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                     nMax = System.Convert.ToInt32(max);
                 }
                 //異常
-                if (mp < nMin)
+                if (nLength < nMin)
                 {
                     return false;
                 }
-                if (nMax < mp)
+                if (nMax < nLength)
                 {
                     return false;
                 }
@@ -2442,25 +2442,25 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                 ArrayList wsdlPara = new ArrayList();
 
                 // オペレーション名から検索を始める
-                string strMember = OperationName;
+                string strName = OperationName;
 
-                string strName = "";
+                string strMember = "";
 
                 // WSDLのタグを探して要素リストを作成
                 int i = 0;
                 while (true)
                 {
-                    strMember = this.ReWsdlMethod(xnLst, strMember, ref strName, ref wsdlPara, ref i, ref typeList);
+                    strName = this.ReWsdlMethod(xnLst, strName, ref strMember, ref wsdlPara, ref i, ref typeList);
 
                     // 要素が見つからなくなったら終了
-                    if (strMember == null)
+                    if (strName == null)
                     {
                         break;
                     }
                     // 初めに返された値を保持しておく
-                    if (strName == "")
+                    if (strMember == "")
                     {
-                        strName += strMember;
+                        strMember += strName;
                     }
                 }
 
