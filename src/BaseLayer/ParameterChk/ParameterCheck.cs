@@ -162,9 +162,8 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                     return null;
                 }
 
-                ParameterError peret = this.ConvertToParameterError(arTmpLstErr);
                 // ParameterError結果を返す
-                return peret;
+                return this.ConvertToParameterError(arTmpLstErr);
             }
             catch (System.Exception ex)
             {
@@ -515,7 +514,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                     if (this.CheckEqualLocalNameNode(xnProcess, ref nPreCnt) == 1)
                     {
                         // 重複している
-                        strPath = ":" + System.Convert.ToInt32(nPreCnt);
+                        strPath = ":" + nPreCnt;
                     }
 
                     arStr.Add(xnProcess.LocalName + strPath);
@@ -640,8 +639,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                             {
                                 for (int i = alRecivedLst.Count - 1; 0 <= i; i--)
                                 {
-                                    string b = (string)alRecivedLst[i];
-                                    if (b == strParent)
+                                    if ((string)alRecivedLst[i] == strParent)
                                     {
                                         bDuplication = true;
                                         break;
