@@ -33,7 +33,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DevRequest
 		///<summary>Serverlist for each port</summary>
 		private ArrayList m_ServerList = ArrayList.Synchronized(new ArrayList());
 		private int m_CallbackTimeout = DEFAULT_CALLBACK_TIMEOUT;
-		private int m_WlistenPort;
+		private int m_LastListenPort;
 		//Constructor
 		/// <summary>
 		/// <br>[Function] DevReqManager class Constructor</br>
@@ -147,7 +147,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DevRequest
 					}
 					SoapServer serverAdd = CreateDevReqServer(listenPort);
 
-					m_WlistenPort = listenPort;
+					m_LastListenPort = listenPort;
 					m_ServerList.Add(serverAdd);
 					serverAdd.DevReqList.Add(new DevReqDat(messageName, callback, deviceInfo, listenPort));
 				}
@@ -180,23 +180,23 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DevRequest
 				m_Log.Trace(m_HostIpAddr, "-> private void CreateDevReqServer(int listenPort)");
 				m_Log.Debug(m_HostIpAddr, "DevReqManager.CreateDevReqServer() listenPort [" + listenPort.ToString() + "]");
 			}
-			SoapServer rtn = new SoapServer(listenPort);
+			SoapServer soapServer = new SoapServer(listenPort);
 			try
 			{
-				rtn.Log = m_Log;
-				rtn.CallbackTimeout = m_CallbackTimeout;
-				rtn.KeepAliveTimeout = m_KeepAliveTimeout;
-				rtn.HostIpAddr = m_HostIpAddr;
+				soapServer.Log = m_Log;
+				soapServer.CallbackTimeout = m_CallbackTimeout;
+				soapServer.KeepAliveTimeout = m_KeepAliveTimeout;
+				soapServer.HostIpAddr = m_HostIpAddr;
 				if (m_IsSSL)
 				{
 					if (SSLCertificateUtility.IsPemFile(m_CertificateFile))
 					{
-						rtn.Certificate = new System.Security.Cryptography.X509Certificates.X509Certificate2(m_CertificateFile);
-						rtn.Certificate = SSLCertificateUtility.AttachPrivateKey(rtn.Certificate, SSLCertificateUtility.GeneratePrivateKey(m_CertificateFile, m_Log));
+						soapServer.Certificate = new System.Security.Cryptography.X509Certificates.X509Certificate2(m_CertificateFile);
+						soapServer.Certificate = SSLCertificateUtility.AttachPrivateKey(soapServer.Certificate, SSLCertificateUtility.GeneratePrivateKey(m_CertificateFile, m_Log));
 					}
 					else
 					{
-						rtn.Certificate = new System.Security.Cryptography.X509Certificates.X509Certificate2(m_CertificateFile, "");
+						soapServer.Certificate = new System.Security.Cryptography.X509Certificates.X509Certificate2(m_CertificateFile, "");
 					}
 				}
 				if (Socket.OSSupportsIPv6)
@@ -208,55 +208,55 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DevRequest
 						{
 							m_Log.Debug(m_HostIpAddr, "DevReqManager.CreateDevReqServer() OperatingSystemCheck Linux or Darwin");
 						}
-						rtn.ServerIPv6 = new Thread(new ThreadStart(rtn.DevReqServerIPv6Thread));
-						rtn.ServerIPv6.IsBackground = true;
-						rtn.ServerIPv6.Start();
+						soapServer.ServerIPv6 = new Thread(new ThreadStart(soapServer.DevReqServerIPv6Thread));
+						soapServer.ServerIPv6.IsBackground = true;
+						soapServer.ServerIPv6.Start();
 						Thread.Sleep(1000);
 						if (m_Log != null)
 						{
 							m_Log.Debug(m_HostIpAddr, "DevReqManager.CreateDevReqServer() IPv6thread started");
 						}
-						return rtn;
+						return soapServer;
 					}
 
 					if (m_Log != null)
 					{
 						m_Log.Debug(m_HostIpAddr, "DevReqManager.CreateDevReqServer() OperatingSystemCheck Windows");
 					}
-					rtn.Server = new Thread(new ThreadStart(rtn.DevReqServerThread));
-					rtn.Server.IsBackground = true;
-					rtn.Server.Start();
+					soapServer.Server = new Thread(new ThreadStart(soapServer.DevReqServerThread));
+					soapServer.Server.IsBackground = true;
+					soapServer.Server.Start();
 					if (m_Log != null)
 					{
 						m_Log.Debug(m_HostIpAddr, "DevReqManager.CreateDevReqServer() IPv4thread started");
 					}
 					Thread.Sleep(500);
 
-					rtn.ServerIPv6 = new Thread(new ThreadStart(rtn.DevReqServerIPv6Thread));
-					rtn.ServerIPv6.IsBackground = true;
-					rtn.ServerIPv6.Start();
+					soapServer.ServerIPv6 = new Thread(new ThreadStart(soapServer.DevReqServerIPv6Thread));
+					soapServer.ServerIPv6.IsBackground = true;
+					soapServer.ServerIPv6.Start();
 					Thread.Sleep(500);
 					if (m_Log != null)
 					{
 						m_Log.Debug(m_HostIpAddr, "DevReqManager.CreateDevReqServer() IPv6thread started");
 					}
 
-					return rtn;
+					return soapServer;
 				}
 
 				if (m_Log != null)
 				{
 					m_Log.Debug(m_HostIpAddr, "DevReqManager.CreateDevReqServer() IPv6 is not supported");
 				}
-				rtn.Server = new Thread(new ThreadStart(rtn.DevReqServerThread));
-				rtn.Server.IsBackground = true;
-				rtn.Server.Start();
+				soapServer.Server = new Thread(new ThreadStart(soapServer.DevReqServerThread));
+				soapServer.Server.IsBackground = true;
+				soapServer.Server.Start();
 				Thread.Sleep(1000);
 				if (m_Log != null)
 				{
 					m_Log.Debug(m_HostIpAddr, "DevReqManager.CreateDevReqServer() IPv4thread started");
 				}
-				return rtn;
+				return soapServer;
 
 			}
 			catch (ThreadAbortException)
@@ -273,7 +273,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DevRequest
 					m_Log.Trace(m_HostIpAddr, "<- private void CreateDevReqServer(int listenPort)");
 				}
 			}
-			return rtn;
+			return soapServer;
 		}
 		/// <summary>
 		/// <br> [Function] Remove the registration of N-message callback </br>
