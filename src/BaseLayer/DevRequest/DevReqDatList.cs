@@ -156,13 +156,11 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DevRequest
                 {
                     if (item.DeviceInfo.IPAddress != "NOT_SELECT" && IPAddress.Parse(item.DeviceInfo.IPAddress).Equals(IPAddress.Parse(ipAddress)) && item.DevReqMessage == messageName)
                     {
-                        object callback = item.Callback;
-                        return callback;
+                        return item.Callback;
                     }
                     if (item.DeviceInfo.IPAddress == "NOT_SELECT" && item.DevReqMessage == messageName)
                     {
-                        object callback = item.Callback;
-                        return callback;
+                        return item.Callback;
                     }
                 }
             }
@@ -183,8 +181,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DevRequest
                 {
                     if (item.DeviceInfo.IPAddress != "NOT_SELECT" && IPAddress.Parse(item.DeviceInfo.IPAddress).Equals(IPAddress.Parse(ipAddress)) && item.DevReqMessage == messageName)
                     {
-                        string iPAddress = item.DeviceInfo.IPAddress;
-                        return iPAddress;
+                        return item.DeviceInfo.IPAddress;
                     }
                 }
             }

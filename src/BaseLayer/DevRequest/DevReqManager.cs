@@ -422,7 +422,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DevRequest
 			if (m_Log != null)
 			{
 				m_Log.Trace(m_HostIpAddr, "-> public void SetHostIpAddr(string ipaddr)");
-				m_Log.Debug(m_HostIpAddr, "DevReqManager.SetHostIpAddr set " + ((ipaddr == null) ? "null" : "[" + ipaddr.ToString() + "]"));
+				m_Log.Debug(m_HostIpAddr, "DevReqManager.SetHostIpAddr set " + ((ipaddr == null) ? "null" : "[" + ipaddr + "]"));
 			}
 			lock (m_ServerList.SyncRoot)
 			{
