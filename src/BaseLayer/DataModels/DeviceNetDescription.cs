@@ -49,11 +49,11 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DataModels
           return description;
         }
 
-        object obj;
+        object port;
         foreach (string key in m_Ports.Keys)
         {
-          obj = m_Ports[key];
-          description += "[" + key.ToString() + ":" + (obj == null ? "null" : obj.ToString()) + "] " ;
+          port = m_Ports[key];
+          description += "[" + key.ToString() + ":" + (port == null ? "null" : port.ToString()) + "] " ;
         }
 
         return description;

@@ -50,7 +50,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DataModels
 
 		public bool Equals(FunctionVersion version)
 		{
-			bool flag = true;
+			bool isEqual = true;
 			if (version.m_ApplicationType != this.m_ApplicationType)
 			{
 				return false;
@@ -61,23 +61,23 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DataModels
 			}
 			if (version.m_Special != this.m_Special)
 			{
-				flag = false;
+				isEqual = false;
 			}
-			return flag;
+			return isEqual;
 		}
 
 		public string ToStringFull()
 		{
 			string ret = "";
-			string[] array = new string[7];
-			array[0] = ret;
-			array[1] = "ApplicationType=";
-			array[2] = this.m_ApplicationType.ToString();
-			array[3] = ", Version=";
-			array[4] = base.ToString();
-			array[5] = ", Special=";
-			array[6] = ((this.m_Special == null) ? "null" : this.m_Special);
-			return string.Concat(array);
+			string[] parts = new string[7];
+			parts[0] = ret;
+			parts[1] = "ApplicationType=";
+			parts[2] = this.m_ApplicationType.ToString();
+			parts[3] = ", Version=";
+			parts[4] = base.ToString();
+			parts[5] = ", Special=";
+			parts[6] = ((this.m_Special == null) ? "null" : this.m_Special);
+			return string.Concat(parts);
 		}
 	}
 }
