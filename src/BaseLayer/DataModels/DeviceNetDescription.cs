@@ -53,7 +53,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DataModels
         foreach (string key in m_Ports.Keys)
         {
           port = m_Ports[key];
-          description += "[" + key.ToString() + ":" + (port == null ? "null" : port.ToString()) + "] " ;
+          description += "[" + key + ":" + (port == null ? "null" : port.ToString()) + "] " ;
         }
 
         return description;

@@ -68,9 +68,8 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.DataModels
 
 		public string ToStringFull()
 		{
-			string ret = "";
 			string[] parts = new string[7];
-			parts[0] = ret;
+			parts[0] = "";
 			parts[1] = "ApplicationType=";
 			parts[2] = this.m_ApplicationType.ToString();
 			parts[3] = ", Version=";
