@@ -34,12 +34,12 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
         {
             try
             {
-                string text = ErrorWriter.CreateLogFileName();
-                if (text != null)
+                string fileName = ErrorWriter.CreateLogFileName();
+                if (fileName != null)
                 {
                     lock (ErrorWriter.s_LockObject)
                     {
-                        using (StreamWriter streamWriter = new StreamWriter(new FileStream(text, FileMode.Append, FileAccess.Write, FileShare.ReadWrite), Encoding.Default))
+                        using (StreamWriter streamWriter = new StreamWriter(new FileStream(fileName, FileMode.Append, FileAccess.Write, FileShare.ReadWrite), Encoding.Default))
                         {
                             streamWriter.WriteLine(message);
                             streamWriter.Flush();

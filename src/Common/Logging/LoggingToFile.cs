@@ -261,8 +261,8 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
 					Directory.CreateDirectory(logDir);
 				}
 				Thread.Sleep(1);
-				TimeSpan ticks = DateTime.Now - DateTime.Today;
-				String fileDate = (ticks.Ticks/100000).ToString("0000000");
+				TimeSpan timeOfDay = DateTime.Now - DateTime.Today;
+				String fileDate = (timeOfDay.Ticks/100000).ToString("0000000");
 				StringBuilder output = new StringBuilder("");
 				String message_name = "";
 				if (comment != null)
@@ -288,8 +288,8 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
 							logpath.Append("_head.txt");
 							if (File.Exists(logpath.ToString()))
 							{
-								ticks = DateTime.Now - DateTime.Today;
-								fileDate = (ticks.Ticks/100000).ToString("0000000");
+								timeOfDay = DateTime.Now - DateTime.Today;
+								fileDate = (timeOfDay.Ticks/100000).ToString("0000000");
 							}
 							else
 							{
@@ -314,10 +314,10 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
 						String FilePath_body = fileDate + "_" + message_name + "_body.xml";
 						using (FileStream fs = File.Create(logDir + Path.DirectorySeparatorChar + FilePath_body))
 						{
-							BinaryWriter sw = new BinaryWriter(fs, Encoding.UTF8);
-							Byte[] info = new UTF8Encoding(true).GetBytes(body);
-							sw.Write(info);
-							sw.Dispose();
+							BinaryWriter bw = new BinaryWriter(fs, Encoding.UTF8);
+							Byte[] bodyBytes = new UTF8Encoding(true).GetBytes(body);
+							bw.Write(bodyBytes);
+							bw.Dispose();
 						}
 						output.Append("\r\n");
 						output.Append("                [");

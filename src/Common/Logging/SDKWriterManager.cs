@@ -31,9 +31,9 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
             {
                 return s_Writers[path];
             }
-            SDKWriter sDKWriter = SDKWriterManager.CreateSDKWriter(path, maxSize);
-            s_Writers.Add(path, sDKWriter);
-            return sDKWriter;
+            SDKWriter writer = SDKWriterManager.CreateSDKWriter(path, maxSize);
+            s_Writers.Add(path, writer);
+            return writer;
         }
     }
 }

@@ -120,10 +120,10 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     this.m_SDKWriter.WriteLine(new SDKLogData(7, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
                 }
             }
-            catch (Exception value)
+            catch (Exception ex)
             {
-                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(value);
-                this.Error(ipaddr, "Cannot write log.", value);
+                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(ex);
+                this.Error(ipaddr, "Cannot write log.", ex);
             }
         }
 
@@ -153,9 +153,9 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     this.m_SDKWriter.WriteLine(new SDKLogData(4, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
                 }
             }
-            catch (Exception value)
+            catch (Exception ex)
             {
-                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(value);
+                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(ex);
             }
         }
 
@@ -176,10 +176,10 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     this.m_SDKWriter.WriteLine(new SDKLogData(3, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
                 }
             }
-            catch (Exception value)
+            catch (Exception ex)
             {
-                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(value);
-                this.Error(ipaddr, "Cannot write log.", value);
+                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(ex);
+                this.Error(ipaddr, "Cannot write log.", ex);
             }
         }
 
@@ -200,10 +200,10 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     this.m_SDKWriter.WriteLine(new SDKLogData(6, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
                 }
             }
-            catch (Exception value)
+            catch (Exception ex)
             {
-                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(value);
-                this.Error(ipaddr, "Cannot write log.", value);
+                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(ex);
+                this.Error(ipaddr, "Cannot write log.", ex);
             }
         }
 
@@ -229,10 +229,10 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     this.m_SDKWriter.WriteLine(new SDKLogData(2, this.m_LibraryName, ipaddr, new OpenAPIMessageDetails(msgname, body)).ToString());
                 }
             }
-            catch (Exception value)
+            catch (Exception ex)
             {
-                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(value);
-                this.Error(ipaddr, "Cannot write log.", value);
+                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(ex);
+                this.Error(ipaddr, "Cannot write log.", ex);
             }
         }
 
@@ -253,9 +253,9 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     this.m_SDKWriter.WriteLine(new SDKLogData(0, this.m_LibraryName, ipaddr, new OpenAPIMessageDetails(comment, null)).ToString());
                 }
             }
-            catch (Exception value)
+            catch (Exception ex)
             {
-                this.Error(ipaddr, "Cannot write log.", value);
+                this.Error(ipaddr, "Cannot write log.", ex);
             }
         }
 
@@ -268,10 +268,10 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(ipaddr, messageName, exception);
                 }
             }
-            catch (Exception value)
+            catch (Exception ex)
             {
-                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(value);
-                this.Error(ipaddr, "Cannot write log.", value);
+                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(ex);
+                this.Error(ipaddr, "Cannot write log.", ex);
             }
         }
 
@@ -292,9 +292,9 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     this.m_SDKWriter.WriteLine(new SDKLogData(8, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
                 }
             }
-            catch (Exception value)
+            catch (Exception ex)
             {
-                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(ipaddr, null, value);
+                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(ipaddr, null, ex);
             }
         }
 
@@ -315,10 +315,10 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     this.m_SDKWriter.WriteLine(new SDKLogData(5, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
                 }
             }
-            catch (Exception value)
+            catch (Exception ex)
             {
-                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(value);
-                this.Error(ipaddr, "Cannot write log.", value);
+                DRADEVIO.OpenAPISDK.Common.Logging.ErrorWriter.WriteLine(ex);
+                this.Error(ipaddr, "Cannot write log.", ex);
             }
         }
 
