@@ -51,12 +51,12 @@ namespace DRADEVIO.OpenAPISDK.Common
                 case PlatformID.WinCE:
                     return OperatingSystemCheck.EnumOperatingSystem.WinCE;
                 default:
-                    string discoverUnixKernel;
-                    if ((discoverUnixKernel = DiscoverUnixKernel()) != null) {
-                        if (discoverUnixKernel == "Linux") {
+                    string kernelName;
+                    if ((kernelName = DiscoverUnixKernel()) != null) {
+                        if (kernelName == "Linux") {
                             return OperatingSystemCheck.EnumOperatingSystem.Linux;
                         }
-                        if (discoverUnixKernel == "Darwin") {
+                        if (kernelName == "Darwin") {
                             return OperatingSystemCheck.EnumOperatingSystem.Darwin;
                         }
                     }
