@@ -19,13 +19,13 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary
 				string objectName = this.m_ObjectName;
 				if (objectName != null && objectName.Length != 0)
 				{
-					string[] array = new string[5];
-					array[0] = base.Message;
-					array[1] = Environment.NewLine;
-					array[2] = "Object name: ";
-					array[3] = objectName;
-					array[4] = ".";
-					return string.Concat(array);
+					string[] parts = new string[5];
+					parts[0] = base.Message;
+					parts[1] = Environment.NewLine;
+					parts[2] = "Object name: ";
+					parts[3] = objectName;
+					parts[4] = ".";
+					return string.Concat(parts);
 				}
 				return base.Message;
 			}

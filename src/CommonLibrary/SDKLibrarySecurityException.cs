@@ -146,14 +146,14 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary
 				{
 					text = " ";
 				}
-				string[] array = new string[6];
-				array[0] = text;
-				array[1] = Environment.NewLine;
-				array[2] = Environment.NewLine;
-				array[3] = "The state of the failed permission was: ";
-				array[4] = Environment.NewLine;
-				array[5] = PermissionState;
-				text = string.Concat(array);
+				string[] parts = new string[6];
+				parts[0] = text;
+				parts[1] = Environment.NewLine;
+				parts[2] = Environment.NewLine;
+				parts[3] = "The state of the failed permission was: ";
+				parts[4] = Environment.NewLine;
+				parts[5] = PermissionState;
+				text = string.Concat(parts);
 			}
 			if (GrantedSet != null)
 			{
@@ -161,14 +161,14 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary
 				{
 					text = " ";
 				}
-				string[] array2 = new string[6];
-				array2[0] = text;
-				array2[1] = Environment.NewLine;
-				array2[2] = Environment.NewLine;
-				array2[3] = "The granted set of the failing assembly was:";
-				array2[4] = Environment.NewLine;
-				array2[5] = GrantedSet;
-				text = string.Concat(array2);
+				string[] parts = new string[6];
+				parts[0] = text;
+				parts[1] = Environment.NewLine;
+				parts[2] = Environment.NewLine;
+				parts[3] = "The granted set of the failing assembly was:";
+				parts[4] = Environment.NewLine;
+				parts[5] = GrantedSet;
+				text = string.Concat(parts);
 			}
 			if (RefusedSet != null)
 			{
@@ -176,14 +176,14 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary
 				{
 					text = " ";
 				}
-				string[] array3 = new string[6];
-				array3[0] = text;
-				array3[1] = Environment.NewLine;
-				array3[2] = Environment.NewLine;
-				array3[3] = "The refused set of the failing assembly was:";
-				array3[4] = Environment.NewLine;
-				array3[5] = RefusedSet;
-				text = string.Concat(array3);
+				string[] parts = new string[6];
+				parts[0] = text;
+				parts[1] = Environment.NewLine;
+				parts[2] = Environment.NewLine;
+				parts[3] = "The refused set of the failing assembly was:";
+				parts[4] = Environment.NewLine;
+				parts[5] = RefusedSet;
+				text = string.Concat(parts);
 			}
 			return text;
 		}
