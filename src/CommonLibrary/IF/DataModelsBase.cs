@@ -113,8 +113,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.IF
                 return null;
             }
 
-            string s = reader.ReadToEnd();
-            return RemoveXMLNamespace(s);
+            return RemoveXMLNamespace(reader.ReadToEnd());
         }
     }
 }
