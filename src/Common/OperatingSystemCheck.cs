@@ -39,8 +39,7 @@ namespace DRADEVIO.OpenAPISDK.Common
         }
         public static OperatingSystemCheck.EnumOperatingSystem GetOS()
         {
-            PlatformID platformID = Environment.OSVersion.Platform;
-            switch (platformID)
+            switch (Environment.OSVersion.Platform)
             {
                 case PlatformID.Win32S:
                     return OperatingSystemCheck.EnumOperatingSystem.Win32S;
