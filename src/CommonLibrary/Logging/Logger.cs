@@ -117,7 +117,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     {
                         comment = "";
                     }
-                    this.m_SDKWriter.WriteLine(new SDKLogData(7, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
+                    this.m_SDKWriter.WriteLine(new SDKLogData((int)LoggingAbstract.Level.Debug, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
                 }
             }
             catch (Exception ex)
@@ -150,7 +150,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     {
                         comment = "";
                     }
-                    this.m_SDKWriter.WriteLine(new SDKLogData(4, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
+                    this.m_SDKWriter.WriteLine(new SDKLogData((int)LoggingAbstract.Level.Error, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
                 }
             }
             catch (Exception ex)
@@ -173,7 +173,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     {
                         comment = "";
                     }
-                    this.m_SDKWriter.WriteLine(new SDKLogData(3, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
+                    this.m_SDKWriter.WriteLine(new SDKLogData((int)LoggingAbstract.Level.Fatal, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
                 }
             }
             catch (Exception ex)
@@ -197,7 +197,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     {
                         comment = "";
                     }
-                    this.m_SDKWriter.WriteLine(new SDKLogData(6, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
+                    this.m_SDKWriter.WriteLine(new SDKLogData((int)LoggingAbstract.Level.Info, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
                 }
             }
             catch (Exception ex)
@@ -226,7 +226,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     {
                         body = "";
                     }
-                    this.m_SDKWriter.WriteLine(new SDKLogData(2, this.m_LibraryName, ipaddr, new OpenAPIMessageDetails(msgname, body)).ToString());
+                    this.m_SDKWriter.WriteLine(new SDKLogData((int)LoggingAbstract.Level.OpenAPIMessage, this.m_LibraryName, ipaddr, new OpenAPIMessageDetails(msgname, body)).ToString());
                 }
             }
             catch (Exception ex)
@@ -250,7 +250,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     {
                         comment = "";
                     }
-                    this.m_SDKWriter.WriteLine(new SDKLogData(0, this.m_LibraryName, ipaddr, new OpenAPIMessageDetails(comment, null)).ToString());
+                    this.m_SDKWriter.WriteLine(new SDKLogData((int)LoggingAbstract.Level.Operational, this.m_LibraryName, ipaddr, new OpenAPIMessageDetails(comment, null)).ToString());
                 }
             }
             catch (Exception ex)
@@ -289,7 +289,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     {
                         comment = "";
                     }
-                    this.m_SDKWriter.WriteLine(new SDKLogData(8, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
+                    this.m_SDKWriter.WriteLine(new SDKLogData((int)LoggingAbstract.Level.Trace, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
                 }
             }
             catch (Exception ex)
@@ -312,7 +312,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
                     {
                         comment = "";
                     }
-                    this.m_SDKWriter.WriteLine(new SDKLogData(5, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
+                    this.m_SDKWriter.WriteLine(new SDKLogData((int)LoggingAbstract.Level.Warn, this.m_LibraryName, ipaddr, new DefaultDetails(comment, exception)).ToString());
                 }
             }
             catch (Exception ex)
