@@ -692,25 +692,25 @@ namespace SYDAFEN
                 }
 
                 // Create AppReqExtSetApplicationDetails
-                DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppReqExtSetApplicationDetailsNS.AppReqExtSetApplicationDetails Request2 = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppReqExtSetApplicationDetailsNS.AppReqExtSetApplicationDetails();
-                Request2.ApplicationRegistration = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppReqExtSetApplicationDetailsNS.ApplicationRegistration();
-                Request2.ApplicationRegistration.No = Response.ApplicationRegistration.No;
-                Request2.DetailSetting = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.DetailSettingNS.DetailSetting();
-                Request2.DetailSetting.BrowserLauncher = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.DetailSettingNS.BrowserLauncher();
-                Request2.DetailSetting.BrowserLauncher.ToolBarSetting = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.DetailSettingNS.ToolBarSetting();
-                Request2.DetailSetting.BrowserLauncher.ToolBarSetting.Type = ShowToolbar ? "2" : "1"; // 1 = Hidden, 2 = Shown
-                Request2.DetailSetting.BrowserLauncher.StatusBarSetting = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.DetailSettingNS.StatusBarSetting();
-                Request2.DetailSetting.BrowserLauncher.StatusBarSetting.Type = Request2.DetailSetting.BrowserLauncher.ToolBarSetting.Type; // Status Type MUST be the same as toolbar type
-                Request2.DetailSetting.BrowserLauncher.URL = ServerAddress;
-                Request2.FunctionVersion = SetupFV();
-                Request2.OperatorInfo = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppReqExtSetApplicationDetailsNS.OperatorInfo();
-                Request2.OperatorInfo.AuthKey = AuthKey;
+                DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppReqExtSetApplicationDetailsNS.AppReqExtSetApplicationDetails DetailsRequest = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppReqExtSetApplicationDetailsNS.AppReqExtSetApplicationDetails();
+                DetailsRequest.ApplicationRegistration = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppReqExtSetApplicationDetailsNS.ApplicationRegistration();
+                DetailsRequest.ApplicationRegistration.No = Response.ApplicationRegistration.No;
+                DetailsRequest.DetailSetting = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.DetailSettingNS.DetailSetting();
+                DetailsRequest.DetailSetting.BrowserLauncher = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.DetailSettingNS.BrowserLauncher();
+                DetailsRequest.DetailSetting.BrowserLauncher.ToolBarSetting = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.DetailSettingNS.ToolBarSetting();
+                DetailsRequest.DetailSetting.BrowserLauncher.ToolBarSetting.Type = ShowToolbar ? "2" : "1"; // 1 = Hidden, 2 = Shown
+                DetailsRequest.DetailSetting.BrowserLauncher.StatusBarSetting = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.DetailSettingNS.StatusBarSetting();
+                DetailsRequest.DetailSetting.BrowserLauncher.StatusBarSetting.Type = DetailsRequest.DetailSetting.BrowserLauncher.ToolBarSetting.Type; // Status Type MUST be the same as toolbar type
+                DetailsRequest.DetailSetting.BrowserLauncher.URL = ServerAddress;
+                DetailsRequest.FunctionVersion = SetupFV();
+                DetailsRequest.OperatorInfo = new DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppReqExtSetApplicationDetailsNS.OperatorInfo();
+                DetailsRequest.OperatorInfo.AuthKey = AuthKey;
 
                 // Create AppResExtSetApplicationDetails
-                ADRES.AppResExtSetApplicationDetails Response2 = new ADRES.AppResExtSetApplicationDetails();
+                ADRES.AppResExtSetApplicationDetails DetailsResponse = new ADRES.AppResExtSetApplicationDetails();
 
                 // Call AppReqExtSetApplicationDetails
-                status = mcm.AppReqExtSetApplicationDetails(Request2, ref Response2);
+                status = mcm.AppReqExtSetApplicationDetails(DetailsRequest, ref DetailsResponse);
                 if (status.TotalStatus != "1")
                 {   // Failure
                     // Discover Failure Reason
