@@ -34,8 +34,7 @@ namespace DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.DeviceCommunicationSettin
             {
                 return false;
             }
-            int p = obj.Port;
-            if (!p.Equals(this.m_Port))
+            if (!obj.Port.Equals(this.m_Port))
             {
                 return false;
             }
