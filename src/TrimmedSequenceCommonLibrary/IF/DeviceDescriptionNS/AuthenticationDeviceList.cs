@@ -61,16 +61,16 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.DeviceDescriptionN
             {
                 m_AuthenticationDevice = new AuthenticationDevice[0];
             }
-            AuthenticationDevice[] werken = new AuthenticationDevice[m_AuthenticationDevice.Length + 1];
+            AuthenticationDevice[] newArray = new AuthenticationDevice[m_AuthenticationDevice.Length + 1];
             for (int i = 0; i < m_AuthenticationDevice.Length; i++)
             {
                 if (m_AuthenticationDevice[i] != null)
                 {
-                    werken[i] = m_AuthenticationDevice[i].Clone();
+                    newArray[i] = m_AuthenticationDevice[i].Clone();
                 }
             }
-            werken[m_AuthenticationDevice.Length] = target.Clone();
-            m_AuthenticationDevice = werken;
+            newArray[m_AuthenticationDevice.Length] = target.Clone();
+            m_AuthenticationDevice = newArray;
             return m_AuthenticationDevice.Length - 1;
         }
 

@@ -61,16 +61,16 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.DeviceDescriptionN
             {
                 m_ExtID = new string[0];
             }
-            string[] werken = new string[m_ExtID.Length + 1];
+            string[] newArray = new string[m_ExtID.Length + 1];
             for (int i = 0; i < m_ExtID.Length; i++)
             {
                 if (m_ExtID[i] != null)
                 {
-                    werken[i] = m_ExtID[i];
+                    newArray[i] = m_ExtID[i];
                 }
             }
-            werken[m_ExtID.Length] = target;
-            m_ExtID = werken;
+            newArray[m_ExtID.Length] = target;
+            m_ExtID = newArray;
             return m_ExtID.Length - 1;
         }
 
