@@ -56,8 +56,7 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.CommonLibrarySetti
             }
 
 			// Check the simple type value
-			int objData = obj.OutputType;
-			if (!objData.Equals(m_OutputType))
+			if (!obj.OutputType.Equals(m_OutputType))
 			{
 				return false;
 			}

@@ -25,8 +25,7 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.DeviceDescriptionN
         public bool Equals(FunctionVersion obj)
         {
             if (obj == null) return false;
-            byte specificParam1 = obj.Major;
-            if (!specificParam1.Equals(m_Major)) return false;
+            if (!obj.Major.Equals(m_Major)) return false;
             if (!obj.Minor.Equals(m_Minor)) return false;
             if (m_Implement == null && obj.Implement != null || m_Implement != null && obj.Implement == null) return false;
             if (m_Implement != null && obj.Implement != null && !obj.Implement.Equals(m_Implement)) return false;

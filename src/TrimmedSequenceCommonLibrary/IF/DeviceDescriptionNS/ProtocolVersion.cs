@@ -34,7 +34,7 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.DeviceDescriptionN
 		public bool Equals(ProtocolVersion obj)
 		{
 			if (obj == null) { return false; }
-			{ byte major = obj.Major; if (!(major.Equals(m_Major))) { return false; } }
+			if (!(obj.Major.Equals(m_Major))) { return false; }
 			if (!(obj.Minor.Equals(m_Minor))) { return false; }
 			return true;
 		}

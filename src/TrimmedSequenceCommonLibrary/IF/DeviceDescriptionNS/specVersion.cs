@@ -19,13 +19,11 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.DeviceDescriptionN
             {
                 return false;
             }
-            byte v = obj.major;
-            if (!v.Equals(this.m_major))
+            if (!obj.major.Equals(this.m_major))
             {
                 return false;
             }
-            byte v2 = obj.minor;
-            if (!v2.Equals(this.m_minor))
+            if (!obj.minor.Equals(this.m_minor))
             {
                 return false;
             }

@@ -74,15 +74,15 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.SearchDeviceSettin
 		{
 			if (obj == null) { return false; }
 			if (!(obj.Port.Equals(m_Port))) { return false; }
-			{ int retryCount = obj.RetryCount; if (!(retryCount.Equals(m_RetryCount))) { return false; } }
-			{ int sessionTime = obj.SessionTime; if (!(sessionTime.Equals(m_SessionTime))) { return false; } }
+			if (!(obj.RetryCount.Equals(m_RetryCount))) { return false; }
+			if (!(obj.SessionTime.Equals(m_SessionTime))) { return false; }
 			{
-				int snmpVerison = obj.SnmpVerison; if (!(snmpVerison.Equals(m_SnmpVerison))) { return false; }
+				if (!(obj.SnmpVerison.Equals(m_SnmpVerison))) { return false; }
 				if (((m_Verison1Setting == null) && (obj.Verison1Setting != null)) || ((m_Verison1Setting != null) && (obj.Verison1Setting == null))) { return false; }
 				if ((m_Verison1Setting != null) && (obj.Verison1Setting != null)) { if (!(obj.Verison1Setting.Equals(m_Verison1Setting))) { return false; } }
 				if (((m_Verison3Setting == null) && (obj.Verison3Setting != null)) || ((m_Verison3Setting != null) && (obj.Verison3Setting == null))) { return false; }
 				if ((m_Verison3Setting != null) && (obj.Verison3Setting != null)) { if (!(obj.Verison3Setting.Equals(m_Verison3Setting))) { return false; } }
-				{ int searchType = obj.SearchType; if (!(searchType.Equals(m_SearchType))) { return false; } }
+				if (!(obj.SearchType.Equals(m_SearchType))) { return false; }
 				if (((m_BroadcastSetting == null) && (obj.BroadcastSetting != null)) || ((m_BroadcastSetting != null) && (obj.BroadcastSetting == null))) { return false; }
 				if ((m_BroadcastSetting != null) && (obj.BroadcastSetting != null)) { if (!(obj.BroadcastSetting.Equals(m_BroadcastSetting))) { return false; } }
 				if (((m_PingSetting == null) && (obj.PingSetting != null)) || ((m_PingSetting != null) && (obj.PingSetting == null))) { return false; }

@@ -58,7 +58,7 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.SearchDeviceSettin
 		public bool Equals(UpnpSetting obj)
 		{
 			if (obj == null) { return false; }
-			{ int ttl = obj.Ttl; if (!(ttl.Equals(m_Ttl))) { return false; } }
+			if (!(obj.Ttl.Equals(m_Ttl))) { return false; }
 			if (!(obj.Timeout.Equals(m_Timeout))) { return false; }
 			if (!(obj.IsSearchTargetDefault.Equals(m_IsSearchTargetDefault))) { return false; }
 			if (!(obj.IsIPv6.Equals(m_IsIPv6))) { return false; }
