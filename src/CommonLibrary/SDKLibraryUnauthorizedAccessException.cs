@@ -1,11 +1,5 @@
 using System;
-using System.Data;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
-using System.Security.Permissions;
 
 namespace DRADEVIO.OpenAPISDK.CommonLibrary
 {

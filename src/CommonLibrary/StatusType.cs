@@ -1,7 +1,3 @@
-using System;
-using System.Runtime.Serialization;
-using System.Security.Permissions;
-
 namespace DRADEVIO.OpenAPISDK.CommonLibrary
 {
 	/// <summary>

@@ -1,5 +1,3 @@
-using System;
-
 namespace DRADEVIO.OpenAPISDK.BaseLayer.DataModels
 {
 	/// <summary>

@@ -1,11 +1,6 @@
 using System;
-using System.Data;
-using System.Diagnostics;
-using System.IO;
 using System.Net;
-using System.Runtime.CompilerServices;
 using DRADEVIO.OpenAPISDK.Common.Logging;
-using System.Text;
 
 namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
 {

@@ -1,7 +1,3 @@
-using System;
-using System.Xml.Serialization;
-using System.Xml;
-
 namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.DeviceDescriptionNS
 {
     /// <summary>Reponds to API version description response</summary>

@@ -1,6 +1,4 @@
 using System;
-using System.Xml;
-using System.Xml.Serialization;
 
 namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary.IF.DeviceDescriptionNS
 {

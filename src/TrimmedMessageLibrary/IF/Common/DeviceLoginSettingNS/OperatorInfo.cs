@@ -1,6 +1,3 @@
-using System;
-using System.Xml.Serialization;
-
 namespace DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.DeviceLoginSettingNS
 {
 	/// <summary>
