@@ -1,45 +1,36 @@
-using System.Net;
-using System.Net.Security;
-using System.Net.Sockets;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
-using DRADEVIO.OpenAPISDK.BaseLayer.AppRequest;
-using DRADEVIO.OpenAPISDK.BaseLayer.Discovery;
 using DRADEVIO.OpenAPISDK.Common.Certificate;
+using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary;
+using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.DeviceCommunicationSettingNS;
+using MfpStandIn;
+using CFV = DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.FunctionVersionNS;
+using ConfirmNS = DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppReqExtConfirmNS;
+using ConfirmResNS = DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppResExtConfirmNS;
 
 namespace BrowserLauncher.Tests;
 
-// Alone: an HTTPS request made meanwhile would replace the certificate that it captures
+// Alone: every AppRequest made meanwhile would take over ServicePointManager's validation callback
 [CollectionDefinition(nameof(CertificateManagerTests), DisableParallelization = true)]
 [Collection(nameof(CertificateManagerTests))]
 public class CertificateManagerTests
 {
     [Fact]
-    public async Task SetCertificateExposesTheCertificateOfTheServerThatItRefuses()
+    public void SetCertificateExposesTheCertificateOfTheDevicesNextHttpsRequest()
     {
-        using var key = RSA.Create(2048);
-        using var created = new CertificateRequest("CN=mfp.test", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)
-            .CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(1));
-        using var certificate = X509CertificateLoader.LoadPkcs12(created.Export(X509ContentType.Pfx), null);
-        var listener = new TcpListener(IPAddress.Parse("127.0.0.63"), 8443);
-        listener.Start();
-        var server = Task.Run(() =>
+        using var mfp = new Mfp(new MfpSettings { Address = "127.0.0.63", Ssl = true, Log = null });
+        mfp.Start();
+        var functionVersion = new CFV.FunctionVersion { ApplicationType = "6", Major = "2", Minor = "0", Special = "" };
+        var mcm = new MainControlManager("127.0.0.63");
+        mcm.InitDeviceCommunicationSetting(new DeviceCommunicationSetting
         {
-            using var client = listener.AcceptTcpClient();
-            using var ssl = new SslStream(client.GetStream());
-            ssl.AuthenticateAsServer(certificate);
-            new StreamReader(ssl).ReadLine();
-            ssl.Write("HTTP/1.1 200 OK\r\nContent-Length: 6\r\nConnection: close\r\n\r\n<mfp/>"u8);
+            SendSetting = new SendSetting { Port = mfp.OpenApiPort, Ssl = true, Timeout = 5000, OpenAPIVersion = new OpenAPIVersion { ProtocolVersion = new ProtocolVersion { Major = "101", Minor = "0" } } },
+            FunctionVersionSetting = new FunctionVersionSetting { FunctionVersion = functionVersion },
         });
         var manager = new CertificateManager();
-        // a device's request trusts its device alone, not every HTTPS request of the process
-        new AppRequest("127.0.0.63", 8443, true, null, null, null);
+        var response = new ConfirmResNS.AppResExtConfirm();
 
-        Assert.Null(DeviceDescription.GetDeviceCapabilityByHttp("https://127.0.0.63:8443/", 5000));
+        Assert.Equal("1", mcm.AppReqExtConfirm(new ConfirmNS.AppReqExtConfirm { Item = "1", FunctionVersion = functionVersion }, ref response).TotalStatus);
         manager.SetCertificate();
 
-        Assert.Equal(certificate.GetCertHashString(), manager.Certificate.GetCertHashString());
-        await Task.WhenAny(server); // the refused handshake ends it, with or without an exception
-        listener.Stop();
+        Assert.Equal(mfp.Certificate.GetCertHashString(), manager.Certificate.GetCertHashString());
     }
 }

@@ -242,6 +242,8 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
             m_OpenAPIVersion = null;
             m_ProxyIpAddr = null;
             m_ProxyPortNo = 0;
+
+            System.Net.ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(RemoteCertificateValidationCallback);
         }
 
         /// <summary>
@@ -372,7 +374,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
 
         /// <summary>
         /// HTTPS通信用のリモート証明書の検証を行うコールバックメソッド
-        /// 機器へのリクエストにだけ設定し、チェックを行わず、すべて許可する。
+        /// チェックを行わず、すべて許可する。
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="certificate"></param>
@@ -884,7 +886,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
                     {
                         HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(urlString);
                         webReq.KeepAlive = false;
-                        webReq.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(RemoteCertificateValidationCallback);
                         webReq.Timeout = m_Timeout;
                         webReq.Method = "POST";
 
@@ -1292,7 +1293,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.AppRequest
 
                 HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(urlString);
                 webReq.KeepAlive = false;
-                webReq.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(RemoteCertificateValidationCallback);
                 webReq.Timeout = m_Timeout;
                 webReq.Method = "POST";
 
