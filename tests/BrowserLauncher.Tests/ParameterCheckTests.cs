@@ -5,12 +5,11 @@ namespace BrowserLauncher.Tests;
 
 public class ParameterCheckTests
 {
-    static ParameterError Check(string version, string elements, string operation = "AppReqTest")
+    static ParameterError Check(string version, string elements, string operation = "AppReqTest", string wsdl = "ParameterCheck.wsdl")
     {
         var message = new XmlDocument();
         message.LoadXml($"<?xml version='1.0'?><{operation} xmlns='urn:openapi:{version}'>{elements}</{operation}>");
-        string wsdl = Path.Combine(AppContext.BaseDirectory, "ParameterCheck.wsdl");
-        return new ParameterCheck().CheckData(new Version(1, 2), wsdl, operation, message);
+        return new ParameterCheck().CheckData(new Version(1, 2), Path.Combine(AppContext.BaseDirectory, wsdl), operation, message);
     }
 
     [Fact]
@@ -19,6 +18,20 @@ public class ParameterCheckTests
         Assert.Null(Check("1-2", "<Name>Launcher</Name><Count>10</Count>"));
         // a minimum length alone sets no maximum
         Assert.Null(Check("1-2", "<Note>any length</Note>", "AppReqNote"));
+    }
+
+    [Fact]
+    public void ReadsTheFacetsOfASimpleTypeThatEndsTheDocument()
+    {
+        string wsdl = Path.GetTempFileName();
+        File.WriteAllText(wsdl, "<?xml version='1.0'?><definitions xmlns='http://schemas.xmlsoap.org/wsdl/' xmlns:xs='http://www.w3.org/2001/XMLSchema'><types>\n"
+            + "<xs:schema targetNamespace='urn:openapi:1-2'><xs:element name='AppReqPrint' type='TypeAppReqPrint'/>\n"
+            + "<xs:complexType name='TypeAppReqPrint'><xs:sequence><xs:element name='Copies' type='TypeCopies'/></xs:sequence></xs:complexType>\n"
+            + "<xs:simpleType name='TypeCopies'><xs:restriction base='xs:unsignedShort'><xs:maxInclusive value='99'/></xs:restriction></xs:simpleType>\n"
+            + "</xs:schema></types></definitions>");
+
+        Assert.Equal(ErrorCodeList.MaxError, Check("1-2", "<Copies>100</Copies>", "AppReqPrint", wsdl).ErrorCode);
+        File.Delete(wsdl);
     }
 
     [Theory]

@@ -2240,6 +2240,12 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                     {
                         xnCur = this.GetNextXmlNode(xnChild);
                     }
+
+                    // ドキュメントの終わり
+                    if (xnCur == null)
+                    {
+                        break;
+                    }
                     
                     if (xnCur.LocalName == "restriction")
                     {
