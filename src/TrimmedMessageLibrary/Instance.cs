@@ -39,7 +39,13 @@ namespace DRADEVIO.OpenAPISDK.TrimmedMessageLibrary
             {
                 return null;
             }
-            return (object[])obj;
+            object[] separated = obj as object[];
+            if (separated == null)
+            {
+                separated = new object[((Array)obj).Length];
+                Array.Copy((Array)obj, separated, separated.Length);
+            }
+            return separated;
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Xml;
 using DRADEVIO.OpenAPISDK.BaseLayer.DataModels;
 using DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap;
 using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary;
+using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppReqExtLogoutNS;
 using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.DeviceCommunicationSettingNS;
 using MfpStandIn;
 using CFV = DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.Common.FunctionVersionNS;
@@ -89,14 +90,45 @@ public class RegisterDeleteTests
         var body = new OpenAPISoapBody("AppReqExtLogout", null, parameters, null, null, null);
         body.MakeXmlBody();
         Assert.Equal("<Body></Body>", Encoding.UTF8.GetString(body.GetBody()));
+        body = new OpenAPISoapBody("AppReqExtLogout", null, new XmlDocument(), null, null, null);
+        body.MakeXmlBody();
+        Assert.Equal("<Body></Body>", Encoding.UTF8.GetString(body.GetBody()));
 
-        byte[] icon = [0x89, 0x50, 0x4E, 0x47, 0, 255];
+        byte[] icon = new byte[5000];
+        new Random(1).NextBytes(icon);
         string soap = null, mimedata = null, message = null, file = Path.GetTempFileName();
         Assert.True(new Mime().Attachments("1.0001@[127.0.0.1]", "1.0002@[127.0.0.1]", new MemoryStream(icon), "<AppReqTest/>", ref soap, ref mimedata));
-        File.WriteAllText(file, soap);
+        Assert.Contains("Content-Type: application/octet-stream", soap);
+        // a boundary of its own, named last in its header, a part header with no space after its colon, and an epilogue after the closing boundary
+        File.WriteAllText(file, "Content-Type: multipart/related;type=\"text/xml\";boundary=\"part_b\"\r\n\r\n"
+            + soap.Replace("MIME_boundary", "part_b").Replace("Encoding: base64", "Encoding:base64") + "\r\n" + string.Concat(Enumerable.Repeat("epilogue\r\n", 400)));
         Assert.True(new Mime().DettachmentsFromTempFile(file, ref message, ref mimedata));
         Assert.Equal(icon, File.ReadAllBytes(file));
         File.Delete(file);
+    }
+
+    [Fact]
+    public void ReceivedPartsGiveTheirAttachmentAndEnvelope()
+    {
+        byte[] icon = [0x89, 0x50, 0x4E, 0x47, 0, 255];
+        // a part header with no space after its colon
+        string mime = new SdkMime().GetSoapBobyWithMime("<AppReqTest/>", "1.0002@[127.0.0.1]", new MemoryStream(icon)).Replace("Encoding: base64", "Encoding:base64");
+        var attachment = new MemoryStream();
+        new SdkMime().GetMimeStream(mime, Encoding.UTF8.GetBytes(mime), "MIME_boundary").CopyTo(attachment);
+        Assert.Equal(icon, attachment.ToArray());
+
+        // an envelope after a line break
+        string soap = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<SOAP-ENV:Envelope xmlns:SOAP-ENV=\"http://schemas.xmlsoap.org/soap/envelope/\"><SOAP-ENV:Body><AppReqTest/></SOAP-ENV:Body></SOAP-ENV:Envelope>";
+        var envelope = new OpenAPISoapEnvelope();
+        envelope.SetSoapMessage(Encoding.UTF8.GetBytes(soap));
+        Assert.StartsWith("<SOAP-ENV:Envelope", envelope.GetStringSoapMessage());
+    }
+
+    [Fact]
+    public void EmptyModelsSerializeToXmlThatReadsBackAndValueArraysSeparate()
+    {
+        Assert.NotNull(new AppReqExtLogout().XmlDeserialize(new AppReqExtLogout().XmlSerialize()));
+        Assert.Equal([1, 2], new Instance().Separate(new[] { 1, 2 }));
     }
 
     [Fact]

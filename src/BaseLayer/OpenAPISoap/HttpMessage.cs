@@ -120,7 +120,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 			{
 				case 0:
 					indexOfBodyDelim  = m_msgText.IndexOf(MSG_DELIM, MSG_DELIM.Length);
-					m_hdText          = m_msgText.Substring(MSG_DELIM.Length, indexOfBodyDelim);
+					m_hdText          = m_msgText.Substring(MSG_DELIM.Length, indexOfBodyDelim - MSG_DELIM.Length);
 					break;
 
 				case -1:

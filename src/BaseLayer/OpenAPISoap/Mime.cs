@@ -18,7 +18,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 
         //SOAPメッセージ用
         private const string HTTP_BODY_XMLPART_HEADER = "--MIME_boundary\r\nContent-Type: text/xml;charset=\"utf-8\"\r\nContent-Transfer-Encoding: 8bit\r\nContent-ID: xxxxx\r\n\r\n";
-        private const string HTTP_BODY_ATTACHMENTSPART_HEADER = "--MIME_boundary\r\nContent-Type: Applciation/octet-stream\r\nContent-Transfer-Encoding: base64\r\nContent-ID: xxxxx\r\n\r\n";
+        private const string HTTP_BODY_ATTACHMENTSPART_HEADER = "--MIME_boundary\r\nContent-Type: application/octet-stream\r\nContent-Transfer-Encoding: base64\r\nContent-ID: xxxxx\r\n\r\n";
         private const string HTTP_BODY_FOOTER = "\r\n\r\n--MIME_boundary--";
         private const string HTTP_HEADER_DUMMY_CONTENTID = "xxxxx";
         private const string HTTP_HEADER_CONTENTTYPE = "multipart/related;boundary=\"MIME_boundary\";type=\"text/xml\";start=\"xxxxx\"";
@@ -54,7 +54,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
         ///SOAPBody(SoapVersion=1.1,SoapActions=http://www.w3.org/2003/05/soap-envelope)<br>
         ///<br>
         ///--MIME_A <br>
-        ///Content-Type: Applciation/octet-stream  <br>
+        ///Content-Type: application/octet-stream  <br>
         ///Content-Transfer-Encoding: Base64<br>
         ///Content-ID: 120638.0002@172.16.254.253<br>
         ///OctetStringDataEncodedInBase64<br>
@@ -524,7 +524,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                                     //バイナリ
                                     int intBinary = spStr.ToUpper().IndexOf("CONTENT-TRANSFER-ENCODING");
                                     if (intBinary > -1
-                                        && spStr.Substring(intBinary + 27, 6).ToUpper() == "BINARY")
+                                        && spStr.Substring(intBinary + 25).TrimStart(':', ' ').ToUpper().StartsWith("BINARY"))
                                     {
                                         blnBinary = true;
                                     }
@@ -774,12 +774,14 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                                                         {
                                                             m_Log.Debug(this.m_IpAddr, "Attach data separation, boundary string was baffer step over. ", null);
                                                         }
+                                                        break;
                                                     }
                                                     //最大探索位置が２部分に渡っている
                                                     else
                                                     {
                                                         //内部データが２１４７４８３６４８バイトに満たないときにしか適用できない。
                                                         bw.Write(_buf, 0, (boundaryIdx - BUFFER_SIZE_SMALL));
+                                                        break;
                                                     }
                                                 }
                                             }
@@ -816,7 +818,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                                     //バイナリ
                                     int intBinary = spStr.ToUpper().IndexOf("CONTENT-TRANSFER-ENCODING");
                                     if (intBinary > -1
-                                        && spStr.Substring(intBinary + 27, 6).ToUpper() == "BINARY")
+                                        && spStr.Substring(intBinary + 25).TrimStart(':', ' ').ToUpper().StartsWith("BINARY"))
                                     {
                                         blnBinary = true;
                                     }
@@ -966,7 +968,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                     //ファイルサイズがBUFFER_SIZE_SMALLをバッファーに満たない場合はファイルサイズの連結となるのでファイル末端EOF発生
                 }
                 string htpHeaderBuf = Encoding.UTF8.GetString(buf).Replace("\r\n","\n").Replace("\r","\n");
-                Regex regMime = new Regex("[Bb][Oo][Uu][Nn][Dd][Aa][Rr][Yy]=(?<match>.*?);", RegexOptions.Singleline);
+                Regex regMime = new Regex("[Bb][Oo][Uu][Nn][Dd][Aa][Rr][Yy]=(?<match>[^;]*)", RegexOptions.Singleline);
                 foreach (string splitStr in htpHeaderBuf.Split('\n'))
                 {
                     if (regMime.IsMatch(splitStr))

@@ -116,7 +116,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
         {
             try
             {
-                if (xn == null)
+                if (xn == null || (xn.OwnerDocument == null && xn.FirstChild == null))
                 {
                     return "<?xml version=\"1.0\" encoding=\"utf-8\"?><Body></Body>";
                 }
@@ -214,7 +214,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
             {
                 if (this.m_Parameters != null)
                 {
-                    if (m_Parameters.InnerXml.Substring(0, 5) == "<?xml")
+                    if (m_Parameters.InnerXml.StartsWith("<?xml"))
                     {
                         if (m_Parameters.FirstChild != null && m_Parameters.FirstChild.NextSibling != null)
                         {
@@ -245,7 +245,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
                 string ret = "";
                 if (this.m_Parameters != null)
                 {
-                    if (this.m_Parameters.InnerXml.Substring(0, 5) == "<?xml")
+                    if (this.m_Parameters.InnerXml.StartsWith("<?xml"))
                     {
                         if (this.m_Parameters.FirstChild != null && m_Parameters.FirstChild.NextSibling != null)
                         {

@@ -79,7 +79,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 						if (m_XmlEnvelope.FirstChild != null && m_XmlEnvelope.FirstChild.NextSibling != null) 
 						{
 							// XMLDECLARATIONを削除
-							return Encoding.UTF8.GetBytes(m_XmlEnvelope.FirstChild.NextSibling.OuterXml);
+							return Encoding.UTF8.GetBytes(m_XmlEnvelope.DocumentElement.OuterXml);
 						}
 					}
 					else 
@@ -112,7 +112,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap
 					if (m_XmlEnvelope.FirstChild != null && m_XmlEnvelope.FirstChild.NextSibling != null) 
 					{
 						// XMLDECLARATIONを削除
-						return m_XmlEnvelope.FirstChild.NextSibling.OuterXml;
+						return m_XmlEnvelope.DocumentElement.OuterXml;
 					}
 				}
 			}

@@ -15,7 +15,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
       "Content-ID: xxxxx\r\n\r\n";
     private const string HTTP_BODY_ATTACHMENTSPART_HEADER =
       "--MIME_boundary\r\n" +
-      "Content-Type: Applciation/octet-stream\r\n" +
+      "Content-Type: application/octet-stream\r\n" +
       "Content-Transfer-Encoding: base64\r\n" +
       "Content-ID: xxxxx\r\n\r\n";
 
@@ -438,7 +438,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
                     int transferEncodingPos = line.ToUpper().IndexOf("CONTENT-TRANSFER-ENCODING");
                     if (transferEncodingPos > -1)
                     {
-                      if (line.Substring(transferEncodingPos + 27, 6).ToUpper() == "BINARY")
+                      if (line.Substring(transferEncodingPos + 25).TrimStart(':', ' ').ToUpper().StartsWith("BINARY"))
                       {
                         isBinaryAttach = true;
                       }
@@ -596,7 +596,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.OpenAPISoap {
                   int transferEncodingPos = line.ToUpper().IndexOf("CONTENT-TRANSFER-ENCODING");
                   if (transferEncodingPos > -1)
                   {
-                    if (line.Substring(transferEncodingPos + 27, 6).ToUpper() == "BINARY")
+                    if (line.Substring(transferEncodingPos + 25).TrimStart(':', ' ').ToUpper().StartsWith("BINARY"))
                     {
                       isBinaryAttach = true;
                     }

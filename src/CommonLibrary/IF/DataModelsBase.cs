@@ -34,10 +34,10 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.IF
             }
 
             // '<Request xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance"' ～ '>' の削除
-            reg = new Regex("<([^\\s>]*) xmlns[^>]*>");
+            reg = new Regex("<([^\\s>]*) xmlns[^>]*?(/?)>");
             if (reg.IsMatch(retString))
             {
-                retString = reg.Replace(retString, "<$1>");
+                retString = reg.Replace(retString, "<$1$2>");
             }
 
             // '<mfptype:UserType' ～ 'UserType' の削除
