@@ -18,6 +18,7 @@ public class ParameterCheckTests
         Assert.Null(Check("1-2", "<Name>Launcher</Name><Count>10</Count>"));
         // a minimum length alone sets no maximum
         Assert.Null(Check("1-2", "<Note>any length</Note>", "AppReqNote"));
+        Assert.Null(Check("1-2", "<Id>-5</Id><Scale>1.5</Scale>", "AppReqNum"));
     }
 
     [Fact]
@@ -40,9 +41,11 @@ public class ParameterCheckTests
     [InlineData("1-2", "<Name>abc</Name><Count>5</Count><Extra>1</Extra>", ErrorCodeList.NonWsdlElement, "Extra")]
     [InlineData("1-2", "<Name>abc</Name>", ErrorCodeList.NonXmlElement, "Count")]
     [InlineData("1-1", "<Name>abc</Name><Count>5</Count>", ErrorCodeList.DataVersionError, null)]
-    public void ReportsTheFaultAndItsElement(string version, string elements, ErrorCodeList code, string element)
+    [InlineData("1-2", "<Id>abc</Id><Scale>1.5</Scale>", ErrorCodeList.Overflow, "Id", "AppReqNum")]
+    [InlineData("1-2", "<Id>5</Id><Scale>abc</Scale>", ErrorCodeList.Overflow, "Scale", "AppReqNum")]
+    public void ReportsTheFaultAndItsElement(string version, string elements, ErrorCodeList code, string element, string operation = "AppReqTest")
     {
-        ParameterError error = Check(version, elements);
+        ParameterError error = Check(version, elements, operation);
 
         Assert.Equal(code, error.ErrorCode);
         Assert.Equal(element, (error.ParameterErrorLst?[0] as ParameterError)?.ElementName);

@@ -741,7 +741,8 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                         // 対象外だった場合は次の要素へ
                         if (!isThrough)
                         {
-                            break;
+                            isThrough = true;
+                            continue;
                         }
                         if (0 <= strRequired.IndexOf(curr))
                         {
@@ -1966,6 +1967,18 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.ParameterChk
                         break;
                     case "decimal":
                         if (!this.IsType_Decimal(strValue))
+                        {
+                            return false;
+                        }
+                        break;
+                    case "double":
+                        if (!this.IsType_Double(strValue))
+                        {
+                            return false;
+                        }
+                        break;
+                    case "int":
+                        if (!this.IsMinMaxDecimal(strValue, "-2147483648", "2147483647"))
                         {
                             return false;
                         }
