@@ -186,6 +186,12 @@ namespace SYDAFEN
                 ShowUsage();
                 return;
             }
+            if (!DoDelete && !DoRegister)
+            {   // Register or Delete is required, but both are absent, show error and exit
+                Console.WriteLine("Register or Delete argument missing");
+                ShowUsage();
+                return;
+            }
             if (DoDelete)
             {
                 if (DoRegister)
@@ -256,6 +262,7 @@ namespace SYDAFEN
             Console.WriteLine("  " + Environment.GetCommandLineArgs()[0] + " -d -shttp://mysrv.com -a192.168.0.1 -p87654321");
             Console.WriteLine();
             Console.WriteLine("Abnormal exit: Argument Error");
+            Environment.ExitCode = 1;
         }
 
         // Perform Delete
@@ -272,13 +279,13 @@ namespace SYDAFEN
             if (res.Success)
             {   // Query successful
                 // Create Main Control Manager
-                MainControlManager mcm = CreateMCM(MFPAddress, MFPPassword, OpenAPIUser, OpenAPIPass, portAndSSL.Port, portAndSSL.SSL);
+                MainControlManager mcm = CreateMCM(MFPAddress, MFPPassword, OpenAPIUser, OpenAPIPass, portAndSSL.Port, portAndSSL.SSL, ref res);
 
                 // Notify commencing login
                 Console.WriteLine("Attempting to login...");
 
                 // Attempt OpenAPI Login and get authentication string
-                string AuthKey = Login(mcm, MFPPassword, ref res);
+                string AuthKey = (mcm == null) ? string.Empty : Login(mcm, MFPPassword, ref res);
                 if (res.Success)
                 {   // Login successful
                     // Notify commencing application list request
@@ -349,13 +356,13 @@ namespace SYDAFEN
             if (res.Success)
             {   // Query successful
                 // Create Main Control Manager
-                MainControlManager mcm = CreateMCM(MFPAddress, MFPPassword, OpenAPIUser, OpenAPIPass, portAndSSL.Port, portAndSSL.SSL);
+                MainControlManager mcm = CreateMCM(MFPAddress, MFPPassword, OpenAPIUser, OpenAPIPass, portAndSSL.Port, portAndSSL.SSL, ref res);
 
                 // Notify commencing login
                 Console.WriteLine("Attempting to login...");
 
                 // Attempt OpenAPI Login and get authentication string
-                string AuthKey = Login(mcm, MFPPassword, ref res);
+                string AuthKey = (mcm == null) ? string.Empty : Login(mcm, MFPPassword, ref res);
                 if (res.Success)
                 {   // Login successful
                     // Notify commencing application list request
@@ -492,7 +499,7 @@ namespace SYDAFEN
         }
 
         // Create Main Control Manager
-        static MainControlManager CreateMCM(string MFPAddress, string MFPPassword, string OpenAPIUser, string OpenAPIPass, int Port, bool SSL)
+        static MainControlManager CreateMCM(string MFPAddress, string MFPPassword, string OpenAPIUser, string OpenAPIPass, int Port, bool SSL, ref MyResult res)
         {
             try
             {
@@ -536,8 +543,10 @@ namespace SYDAFEN
 
                 return mMainControlManager;
             }
-            catch
-            {
+            catch (Exception e)
+            {   // Setup error
+                res.Success = false;
+                res.ErrorMessage = "Error exit: Setup Error, Reason: " + e.Message + "";
                 return null;
             }
         }
@@ -762,8 +771,12 @@ namespace SYDAFEN
                 // Create AppResExtSetIcon
                 AIRES.AppResExtSetIcon Response = new AIRES.AppResExtSetIcon();
 
-                // Call AppReqExtSetIcon
-                StatusInfo status = mcm.AppReqExtSetIcon(Request, ref Response);
+                // Call AppReqExtSetIcon, then close the icon file
+                StatusInfo status;
+                using (Request.FileStream)
+                {
+                    status = mcm.AppReqExtSetIcon(Request, ref Response);
+                }
                 if (status.TotalStatus != "1")
                 {   // Failure
                     // Discover Failure Reason
