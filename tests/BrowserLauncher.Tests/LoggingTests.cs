@@ -111,6 +111,19 @@ public class LoggingTests
     }
 
     [Fact]
+    public void LoggingToFileKeepsTheBodiesOfMessagesLoggedWithinOneFileNameTick()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        var log = new LoggingToFile { BaseFolder = folder };
+
+        for (int i = 0; i < 10; i++) log.OpenAPIMessage("127.0.0.70", "AppRes receive", "GetAppListResponse", null, "body " + i);
+
+        string[] bodies = Directory.GetFiles(Path.Combine(folder, "127.0.0.70", "msg"), "*_body.xml").Select(File.ReadAllText).ToArray();
+        Assert.Equal(10, bodies.Length);
+        for (int i = 0; i < 10; i++) Assert.Contains("body " + i, bodies);
+    }
+
+    [Fact]
     public void SdkWritersTryALineTheyCannotWriteOnce()
     {
         foreach (Func<string, LoggingAbstract> create in new Func<string, LoggingAbstract>[] { f => new Logger(f, 7), f => new SdkLogger(f, 7) })

@@ -275,6 +275,13 @@ namespace DRADEVIO.OpenAPISDK.Common.Logging
 				}
 				lock(syncObject)
 				{
+					// 同じ名前のbody/mimeファイルが既にあれば、上書きしないよう時刻を取り直す
+					while (File.Exists(logDir + Path.DirectorySeparatorChar + fileDate + "_" + message_name + "_body.xml") ||
+						   File.Exists(logDir + Path.DirectorySeparatorChar + fileDate + "_" + message_name + "_mime.txt"))
+					{
+						timeOfDay = DateTime.Now - DateTime.Today;
+						fileDate = (timeOfDay.Ticks/100000).ToString("0000000");
+					}
 					if (header != null && header.Count > 0)
 					{
 						String FilePath_head = null;
