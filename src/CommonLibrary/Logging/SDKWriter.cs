@@ -291,7 +291,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
 					//スレッドを停止させる
 					lock ( syncObject )
 					{
-						if ( m_JobQueue.Count == 0 )
+						if ( m_JobQueue.Count == 0 && !m_Stop )
 						{
 							Monitor.Wait( syncObject );
 						}
