@@ -6,6 +6,7 @@ using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary;
 using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.AppResExtLoginNS;
 using DRADEVIO.OpenAPISDK.TrimmedMessageLibrary.IF.CommonLibrarySettingNS;
 using SdkLogger = DRADEVIO.OpenAPISDK.CommonLibrary.Logging.Logger;
+using MFPLogInfo = DRADEVIO.OpenAPISDK.CommonLibrary.Logging.MFPLogInfo;
 
 namespace BrowserLauncher.Tests;
 
@@ -95,6 +96,18 @@ public class LoggingTests
         var logger = new SdkLogger(Directory.CreateTempSubdirectory().FullName, 1) { level = LoggingAbstract.Level.Error };
 
         logger.Error("127.0.0.66", "no writer");
+    }
+
+    [Fact]
+    public void MfpLogInfoOfACallerWithoutADescriptionWritesItsAssemblyLine()
+    {
+        // this test assembly has a title but no description attribute
+        foreach (int outputType in new[] { 0, 8 })
+        {
+            string folder = Directory.CreateTempSubdirectory().FullName;
+            new MFPLogInfo(new object(), "BrowserLauncher.Tests", "127.0.0.71", outputType, folder, 1);
+            AssertWrites(Path.Combine(folder, "OpenAPISDK1.log"), "127.0.0.71\tAssemblyVersion=1.0.0.0,AssemblyTitle=BrowserLauncher.Tests,AssemblyDescription=");
+        }
     }
 
     [Fact]

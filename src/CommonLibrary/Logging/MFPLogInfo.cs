@@ -41,7 +41,7 @@ namespace DRADEVIO.OpenAPISDK.CommonLibrary.Logging
             AssemblyName name = callingAssembly.GetName();
             AssemblyTitleAttribute assemblyTitleAttribute = (AssemblyTitleAttribute)Attribute.GetCustomAttribute(callingAssembly, typeof(AssemblyTitleAttribute));
             AssemblyDescriptionAttribute assemblyDescriptionAttribute = (AssemblyDescriptionAttribute)Attribute.GetCustomAttribute(callingAssembly, typeof(AssemblyDescriptionAttribute));
-            m_Logger.Operational(address, "AssemblyVersion=" + name.Version + ",AssemblyTitle=" + assemblyTitleAttribute.Title + ",AssemblyDescription=" + assemblyDescriptionAttribute.Description);
+            m_Logger.Operational(address, "AssemblyVersion=" + name.Version + ",AssemblyTitle=" + assemblyTitleAttribute?.Title + ",AssemblyDescription=" + assemblyDescriptionAttribute?.Description);
         }
 
         public void Dispose()
