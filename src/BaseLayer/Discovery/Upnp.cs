@@ -1653,13 +1653,14 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 
                         for (int i = 0; i < 3; i++)
                         {
-                            if (m_IsBreak)
-                            {
-                                return;
-                            }
-
                             lock (m_SyncObject)
                             {
+                                //中断済みならソケットは閉じられているため、ロック内で確かめる
+                                if (m_IsBreak)
+                                {
+                                    return;
+                                }
+
                                 m_sendSock.SendTo(senddata, m_RemoteEP);
                             }
 
@@ -1676,25 +1677,25 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 
                         for (int i = 0; i < 3; i++)
                         {
-                            if (m_IsBreak)
-                            {
-                                return;
-                            }
-
                             lock (m_SyncObject)
                             {
+                                if (m_IsBreak)
+                                {
+                                    return;
+                                }
+
                                 m_sendSock.SendTo(senddata, m_RemoteEP);
                             }
 
                             Thread.Sleep(3000);
 
-                            if (m_IsBreak)
-                            {
-                                return;
-                            }
-
                             lock (m_SyncObject)
                             {
+                                if (m_IsBreak)
+                                {
+                                    return;
+                                }
+
                                 m_sendSock.SendTo(senddata_OpenAPI_3_0, m_RemoteEP);
                             }
 
