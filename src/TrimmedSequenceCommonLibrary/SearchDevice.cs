@@ -87,18 +87,18 @@ namespace DRADEVIO.OpenAPISDK.TrimmedSequenceCommonLibrary
           {
             if (System.Net.IPAddress.Parse(searchDeviceSetting.SnmpSetting.PingSetting.StartIPAddress).AddressFamily == AddressFamily.InterNetworkV6)
             {
-              new SDKLibraryException("StartIPAddress Error");
+              throw new SDKLibraryException("StartIPAddress Error");
             }
             if (System.Net.IPAddress.Parse(searchDeviceSetting.SnmpSetting.PingSetting.EndIPAddress).AddressFamily == AddressFamily.InterNetworkV6)
             {
-              new SDKLibraryException("EndIPAddress Error");
+              throw new SDKLibraryException("EndIPAddress Error");
             }
           }
           else if (searchDeviceSetting.SnmpSetting.SearchType == 3)
           {
             if (System.Net.IPAddress.Parse(searchDeviceSetting.SnmpSetting.PingSettingIPv6.IPAddress).AddressFamily != AddressFamily.InterNetworkV6)
             {
-              new SDKLibraryException("IPAddress Error");
+              throw new SDKLibraryException("IPAddress Error");
             }
           }
           else

@@ -59,6 +59,11 @@ public class DeviceSearchTests
         Assert.Equal("4", manager.SearchDevice(new SearchDeviceSetting { Protocol = 3 }).Error.Code);
         Assert.Equal("1", manager.SearchDevice(new SearchDeviceSetting { Protocol = 2, SnmpSetting = new SnmpSetting() }).ResultStatusInfo);
         Assert.False(manager.IsSearchRunning()); // SNMP is not implemented: nothing runs
+        var ping = new SnmpSetting { SearchType = 2, PingSetting = new PingSetting { StartIPAddress = "::1", EndIPAddress = "127.0.0.1" } };
+        Assert.Equal("StartIPAddress Error", Assert.Throws<SDKLibraryException>(() => manager.SearchDevice(new SearchDeviceSetting { Protocol = 2, SnmpSetting = ping })).Message);
+        var pingV6 = new SnmpSetting { SearchType = 3, PingSettingIPv6 = new PingSettingIPv6 { IPAddress = "127.0.0.1" } };
+        Assert.Equal("IPAddress Error", Assert.Throws<SDKLibraryException>(() => manager.SearchDevice(new SearchDeviceSetting { Protocol = 2, SnmpSetting = pingV6 })).Message);
+        Assert.False(manager.IsSearchRunning());
         Assert.Equal("1", manager.SearchDevice(Upnp(-1)).ResultStatusInfo);
         Assert.True(ended.Wait(Bound), "the search with a negative timeout did not end");
         ended.Reset();
