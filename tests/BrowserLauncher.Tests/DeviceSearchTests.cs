@@ -143,4 +143,10 @@ public class DeviceSearchTests
         var broadcast = new BroadcastSetting { BroadcastList = ["127.255.255.255"] };
         Assert.True(broadcast.Equals(broadcast.Clone()));
     }
+
+    [Fact]
+    public void SsdpHeaderValuesAreReadWhole()
+    {
+        Assert.Equal("SSDP:ALIVE", HttpMethods.GetTagValue("NTS", "NOTIFY * HTTP/1.1\r\nNTS:SSDP:ALIVE\r\n\r\n")); // no space after the colon
+    }
 }

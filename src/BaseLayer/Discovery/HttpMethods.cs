@@ -37,7 +37,7 @@ namespace DRADEVIO
                             if (valueString != null && valueString != "")
                             {
                                 //該当のタグを切る
-                                valueString = valueString.TrimStart((tag + ":").ToCharArray(0, tag.Length + 1));
+                                valueString = valueString.Substring(tag.Length + 1);
                                 return valueString.Trim();
                             }
                         }
