@@ -206,7 +206,8 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 }
                 else
                 {
-                    //IPv6がサポートされていないOS
+                    //IPv6がサポートされていないOS（スレッドを起動しないため実行中フラグを戻す）
+                    m_ThreadFlg = false;
                     SdkException sdkEx = new SdkException("AdvertiseByeByeV6.Recieve() IPv6 is not supported.");
                     if (null != m_Log)
                     {
