@@ -420,6 +420,12 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 }
                 catch (SocketException se)
                 {
+                    //wake the search thread for the next receive, whatever the error
+                    if (rso.MREvent != null)
+                    {
+                        rso.MREvent.Set();
+                    }
+
                     if (se.ErrorCode != (int)SocketError.MessageSize)
                     {
                         if (m_Log != null)
@@ -428,13 +434,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                         }
                       
                         throw new SdkException("Upnp CreateSearchInfoCallback Error", se);
-                    }
-                    else
-                    {
-                        if (rso.MREvent != null)
-                        {
-                            rso.MREvent.Set();
-                        }
                     }
                 }
             }
