@@ -162,17 +162,25 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                                                 //advertize
                                                 if (null != AdvertiseCallback && NTS.StartsWith(ADVERTISE_NTS))
                                                 {
-                                                    //★DeviceNetDescription check
-                                                    foreach (RecieveList entry in m_AdvertiseList)
+                                                    //★DeviceNetDescription check（タイマーが同じリストから削除するためミューテックス内で行う）
+                                                    m_Mut.WaitOne();
+                                                    try
                                                     {
-                                                        if(entry.deviceInfo.IPAddress == dev.IPAddress)
+                                                        foreach (RecieveList entry in m_AdvertiseList)
                                                         {
-                                                            if (null != so.MREvent)
+                                                            if(entry.deviceInfo.IPAddress == dev.IPAddress)
                                                             {
-                                                                so.MREvent.Set();
+                                                                if (null != so.MREvent)
+                                                                {
+                                                                    so.MREvent.Set();
+                                                                }
+                                                                return;
                                                             }
-                                                            return;
                                                         }
+                                                    }
+                                                    finally
+                                                    {
+                                                        m_Mut.ReleaseMutex();
                                                     }
                                                     RecieveList rcv = new RecieveList();
                                                     rcv.deviceInfo = dev;
@@ -191,17 +199,25 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                                                 //byebye
                                                 if (null != ByeByeCallback && NTS.StartsWith(BYEBYE_NTS))
                                                 {
-                                                    //★DeviceNetDescription check
-                                                    foreach (RecieveList entry in m_ByeByeList)
+                                                    //★DeviceNetDescription check（タイマーが同じリストから削除するためミューテックス内で行う）
+                                                    m_Mut.WaitOne();
+                                                    try
                                                     {
-                                                        if (entry.deviceInfo.MacAddress == dev.MacAddress)
+                                                        foreach (RecieveList entry in m_ByeByeList)
                                                         {
-                                                            if (null != so.MREvent)
+                                                            if (entry.deviceInfo.MacAddress == dev.MacAddress)
                                                             {
-                                                                so.MREvent.Set();
+                                                                if (null != so.MREvent)
+                                                                {
+                                                                    so.MREvent.Set();
+                                                                }
+                                                                return;
                                                             }
-                                                            return;
                                                         }
+                                                    }
+                                                    finally
+                                                    {
+                                                        m_Mut.ReleaseMutex();
                                                     }
                                                     RecieveList rcv = new RecieveList();
                                                     rcv.deviceInfo = dev;
