@@ -468,6 +468,11 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                             while (true)
                             {
                                 m_MREvent.Reset();
+                                //リセット前に来た取消の通知はリセットで消えるため、フラグで確かめる
+                                if (m_CancelFlg)
+                                {
+                                    break;
+                                }
                                 Array.Clear(so.Buffer, 0, so.BufferSize);
                                 sock.BeginReceiveFrom(so.Buffer, 0, so.BufferSize, SocketFlags.None, ref tempRemoteEP, new AsyncCallback(CreateAdvertiseByeByeInfoCallback), so);
                                 if (m_MREvent.WaitOne())

@@ -808,7 +808,10 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 
                 do
                 {
-                    if (m_CancelFlg)
+                    //取消とタイムアウトの通知を消さないよう、フラグを確かめる前にリセットする
+                    m_MREvent.Reset();
+
+                    if (m_CancelFlg || timeoutEvent.m_IsTimeout)
                     {
                         break;
                     }
@@ -821,8 +824,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                     rso.MREvent = m_MREvent;
 
                     Array.Clear(rso.Buffer, 0, rso.BufferSize);
-
-                    m_MREvent.Reset();
 
                     socket.BeginReceiveFrom(rso.Buffer, 0, rso.BufferSize, SocketFlags.None, ref ep, new AsyncCallback(CreateSearchInfoCallback), rso);
 
@@ -1007,7 +1008,10 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 
                 do
                 {
-                    if (m_CancelFlgv6)
+                    //取消とタイムアウトの通知を消さないよう、フラグを確かめる前にリセットする
+                    m_MREventv6.Reset();
+
+                    if (m_CancelFlgv6 || timeoutEvent.m_IsTimeout)
                     {
                         break;
                     }
@@ -1020,8 +1024,6 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                     rso.MREvent = m_MREventv6;
 
                     Array.Clear(rso.Buffer, 0, rso.BufferSize);
-
-                    m_MREventv6.Reset();
 
                     socket.BeginReceiveFrom(rso.Buffer, 0, rso.BufferSize, SocketFlags.None, ref ep, new AsyncCallback(CreateSearchInfoCallback), rso);
 
