@@ -724,7 +724,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
         /// Logが設定されていれば、TraceレベルのログをLogに出力。
         /// キャンセルフラグがtrueなら処理を抜け
         /// 探索キャンセルフラグがfalseの場合、探索処理を実行する。
-        /// それ以外で処理に失敗した場合は、ログに出力する。
+        /// それ以外で処理に失敗した場合は、ログに出力し、タイマーとソケットを解放する。
         /// 実行状態フラグにfalseを格納し、実行状態フラグが正常終了したことを設定する。
         /// Logにログメッセージを出力。
         /// </summary>
@@ -736,7 +736,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
         /// 
         /// 1. If the cancellation flag is true, exit the process.
         /// 2. If the cancellation flag of search is false, search process is executed.
-        /// 3. If the process fails, output it to the log.
+        /// 3. If the process fails, output it to the log and release the timer and the socket.
         /// 4. Store false to the execution status flag and set the execution status finished normally.
         /// 5. Output log messages to Log.
         /// </summary>
@@ -750,6 +750,11 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 
             // for socket send lock
             object syncObject = new object();
+
+            // released in the catch when the search fails
+            TimeoutEvent timeoutEvent = null;
+            Socket socket = null;
+            SearchSendClass ssc = null;
 
             // PROCESS
             if (m_CancelFlg)
@@ -768,9 +773,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
             {
                 UpnpSendStateObject usso = (UpnpSendStateObject)state;
 
-                TimeoutEvent timeoutEvent = new TimeoutEvent(ref m_MREvent, usso.Timeout);
+                timeoutEvent = new TimeoutEvent(ref m_MREvent, usso.Timeout);
 
-                Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 
                 //multicast TTL (0: the OS default)
                 if (usso.Ttl > 0)
@@ -782,7 +787,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 
                 int mxTime = Math.Abs(usso.Timeout / 1000);
 
-                SearchSendClass ssc = new SearchSendClass(socket, ep, MULTICAST_ADDR, m_SearchTarget, mxTime, ref syncObject);
+                ssc = new SearchSendClass(socket, ep, MULTICAST_ADDR, m_SearchTarget, mxTime, ref syncObject);
 
                 if (m_Log != null)
                 {
@@ -874,6 +879,8 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 {
                     m_Log.Fatal(m_HostIpAddr, "Upnp.SearchThread() catch Exception", e);
                 }
+
+                CloseFailedSearch(timeoutEvent, socket, ssc, syncObject);
             }
             finally
             {
@@ -898,7 +905,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
         /// Logが設定されていれば、TraceレベルのログをLogに出力。
         /// キャンセルフラグ(v6)がtrueなら処理を抜け
         /// 探索キャンセルフラグ(v6)がfalseの場合、探索処理を実行する。
-        /// それ以外で処理に失敗した場合は、ログに出力する。
+        /// それ以外で処理に失敗した場合は、ログに出力し、タイマーとソケットを解放する。
         /// 実行状態フラグ(v6)にfalseを格納し、実行状態フラグが正常終了したことを設定する。
         /// Logにログメッセージを出力。
         /// </summary>
@@ -910,7 +917,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
         /// 
         /// 1. If the cancellation flag is true, exit the process.
         /// 2. If the cancellation flag of search is false, search process is executed.
-        /// 3. If the process fails, output it to the log.
+        /// 3. If the process fails, output it to the log and release the timer and the socket.
         /// 4. Store false to the execution status flag and set the execution status finished normally.
         /// 5. Output log messages to Log.
         /// </summary>
@@ -924,6 +931,11 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
 
             // for socket send lock
             object syncObject = new object();
+
+            // released in the catch when the search fails
+            TimeoutEvent timeoutEvent = null;
+            Socket socket = null;
+            SearchSendClass ssc = null;
 
             // PROCESS
             if (m_CancelFlgv6)
@@ -944,9 +956,9 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
             {
                 UpnpSendStateObject usso = (UpnpSendStateObject)state;
 
-                TimeoutEvent timeoutEvent = new TimeoutEvent(ref m_MREventv6, usso.Timeout);
+                timeoutEvent = new TimeoutEvent(ref m_MREventv6, usso.Timeout);
 
-                Socket socket = new Socket(AddressFamily.InterNetworkV6, SocketType.Dgram, ProtocolType.Udp);
+                socket = new Socket(AddressFamily.InterNetworkV6, SocketType.Dgram, ProtocolType.Udp);
 
                 //multicast hop limit (0: the OS default)
                 if (usso.Ttl > 0)
@@ -980,7 +992,7 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 //mx time in seconds
                 int mxTime = Math.Abs(usso.Timeout / 1000);
 
-                SearchSendClass ssc = new SearchSendClass(socket, ep, strMulticastAddr, m_SearchTarget, mxTime, ref syncObject);
+                ssc = new SearchSendClass(socket, ep, strMulticastAddr, m_SearchTarget, mxTime, ref syncObject);
 
                 if (m_Log != null)
                 {
@@ -1070,6 +1082,8 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 {
                     m_Log.Fatal(m_HostIpAddr, "Upnp.SearchThreadv6() catch Exception", e);
                 }
+
+                CloseFailedSearch(timeoutEvent, socket, ssc, syncObject);
             }
             finally
             {
@@ -1080,6 +1094,31 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 if (m_Log != null)
                 {
                     m_Log.Trace(m_HostIpAddr, "<- protected virtual void SearchThreadv6(object state)", null);
+                }
+            }
+        }
+
+        /// <summary>
+        /// \~Japanese<summary>失敗した検索のタイマーを止め、送信を中断してソケットを閉じる</summary>
+        /// \~English<summary>Stop the timer of a failed search, break its sending and close its socket</summary>
+        /// \~
+        private static void CloseFailedSearch(TimeoutEvent timeoutEvent, Socket socket, SearchSendClass ssc, object syncObject)
+        {
+            if (timeoutEvent != null)
+            {
+                timeoutEvent.Dispose();
+            }
+
+            if (socket != null)
+            {
+                lock (syncObject)
+                {
+                    if (ssc != null)
+                    {
+                        ssc.IsBreak = true;
+                    }
+
+                    socket.Close();
                 }
             }
         }
