@@ -85,7 +85,8 @@ namespace DRADEVIO.OpenAPISDK.BaseLayer.Discovery
                 }
 
                 wReq.Timeout = timeout;
-                System.Net.HttpWebResponse wRes = (System.Net.HttpWebResponse)wReq.GetResponse();
+                //読み込みが途中で失敗しても、応答を閉じて接続を放す
+                using System.Net.HttpWebResponse wRes = (System.Net.HttpWebResponse)wReq.GetResponse();
                 
                 if (wReq.HaveResponse && wRes != null)
                 {
