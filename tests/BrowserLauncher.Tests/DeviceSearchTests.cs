@@ -145,8 +145,9 @@ public class DeviceSearchTests
     }
 
     [Fact]
-    public void SsdpHeaderValuesAreReadWhole()
+    public void SsdpValuesAreReadWhole()
     {
         Assert.Equal("SSDP:ALIVE", HttpMethods.GetTagValue("NTS", "NOTIFY * HTTP/1.1\r\nNTS:SSDP:ALIVE\r\n\r\n")); // no space after the colon
+        Assert.Equal("127.0.0.40", HttpMethods.UrlToIpaddress("http://127.0.0.40:80/OpenAPI/DeviceDescription/"));
     }
 }

@@ -55,8 +55,8 @@ namespace DRADEVIO
                         {
                             string ip = url;
 
-                            //OpenAPIおよびポート番号をトリム
-                            ip = ip.Replace("OpenAPI", "").Replace("DeviceDescription", "").Replace("/", "");
+                            //スキーム、OpenAPIおよびポート番号をトリム
+                            ip = ip.Replace("https:", "").Replace("http:", "").Replace("OpenAPI", "").Replace("DeviceDescription", "").Replace("/", "");
 
                             int colonIndex = ip.IndexOf(":");
 
